@@ -1,0 +1,9 @@
+namespace LANRERIA.Interpreter.My {
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("MyTemplate", "8.0.0.0")]
+    [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
+    internal partial class MyApplication : global::Microsoft.VisualBasic.ApplicationServices.ApplicationBase {
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public MyApplication() {
+        }
+    }
+}

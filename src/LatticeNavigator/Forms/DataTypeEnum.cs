@@ -1,0 +1,14 @@
+namespace LatticeNavigator.Forms
+{
+	/// <summary>
+	/// Kinds of source the import wizard can read tabular data from.
+	/// </summary>
+	public enum DataTypeEnum
+	{
+		srcCSV,
+		srcAcces,
+		SrcXML,
+		srcExcel,
+		srcSQL
+	}
+}
