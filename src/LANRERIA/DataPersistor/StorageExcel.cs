@@ -1,6 +1,5 @@
 using System;
 using System.Data.OleDb;
-using System.Data.SqlServerCe;
 using System.Data.SqlClient;
 using System.Data;
 using System.Globalization;

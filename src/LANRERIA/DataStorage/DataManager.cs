@@ -5,7 +5,6 @@ using System.Data.SqlServerCe;
 using System.Data.SqlClient;
 using System.Data;
 using System.IO;
-using LANRERIA.Common;
 using LANRERIA.ContextClasses;
 using System.Xml.Xsl;
 
@@ -283,7 +282,7 @@ namespace LANRERIA.DataStorage
 
             foreach (ContextAtribut atr in cAtr)
             {
-                rec.SetInt32(0, atr.AID);
+                rec.SetInt32(0, (int)atr.AID);
                 result.Insert(rec);
             }
             // The result set is closed before the commit.
@@ -305,7 +304,7 @@ namespace LANRERIA.DataStorage
 
             foreach (ContextObject atr in cObj)
             {
-                rec.SetInt32(0, atr.OID);
+                rec.SetInt32(0, (int)atr.OID);
                 result.Insert(rec);
             }
             result.Close();
@@ -329,9 +328,9 @@ namespace LANRERIA.DataStorage
 
             foreach (ContextRelation relace in CRelations)
             {
-                rec.SetInt32(0, relace.ObjectID);
-                rec.SetInt32(1, relace.AtributeID);
-                rec.SetInt32(2, relace.TruthValueID);
+                rec.SetInt32(0, (int)relace.ObjectID);
+                rec.SetInt32(1, (int)relace.AtributeID);
+                rec.SetInt32(2, (int)relace.TruthValueID);
                 result.Insert(rec);
             }
             result.Close();

@@ -14,8 +14,8 @@ namespace LANRERIA.Interpreter
         object Value { get; }
 				
 		event ValueChangedEventHandler ValueChanged;
-
-		delegate void ValueChangedEventHandler(object Sender, EventArgs e);
 	}
+
+	public delegate void ValueChangedEventHandler(object Sender, EventArgs e);
 	
 }

@@ -6,11 +6,8 @@ using System.Data;
 using System.Xml;
 using System.Windows.Forms;
 
-using System.Data.SqlServerCe;
 using LANRERIA.CommonClasses;
 using LANRERIA.TruthValues;
-using LANRERIA.DBPump;
-using LANRERIA.Tools;
 using LANRERIA.ResidualLatticeNS.Operations;
 
 namespace LANRERIA.ResidualLatticeNS

@@ -5,10 +5,6 @@ using System.Windows.Forms;
 using LANRERIA;
 using LANRERIA.MVAController;
 using LANRERIA.MVAController.Scale;
-using LANRERIA.Enums;
-using LANRERIA.Dialogs;
-using LANRERIA.CommonData;
-using System.Data.SqlServerCe;
 
 
 

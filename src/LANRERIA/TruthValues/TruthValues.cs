@@ -1,5 +1,4 @@
 using System;
-using LANRERIA.Helpers;
 using System.Xml.Serialization;
 using System.Xml;
 

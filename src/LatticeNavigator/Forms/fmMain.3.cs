@@ -2,7 +2,6 @@ namespace LatticeNavigator.Forms
 {
 	using LANRERIA.BussinesLayer;
 	using System;
-	using LANRERIA.BussinesLayer.Factories;
 	using System.Drawing;
 	using System.Windows.Forms;
 	using System.Security;
@@ -12,7 +11,6 @@ namespace LatticeNavigator.Forms
 	using System.Xml.XPath;
 	using LANRERIA;
 	using LANRERIAManagers = LANRERIA.BussinesLayer.Managers;
-	using LatticeNavigator.Function;
 
 	public partial class fmMain : Form
 	{

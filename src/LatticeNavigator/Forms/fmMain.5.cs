@@ -6,13 +6,11 @@ using System.IO;
 
 using LANRERIA.CommonClasses;
 using LANRERIA.BussinesLayer.Managers;
-using LANRERIA.NetProviders;
 using LANRERIA.ContextClasses;
 using LANRERIA.DataExtractor.DataProviders;
 using LANRERIA.ResidualLatticeNS;
 using LANRERIA.ResidualLatticeNS.Operations;
 using LANRERIA.TruthValues;
-using LANRERIA.ResidualLatticeNS.Lattices;
 using LatticeNavigator.Forms;
 using LatticeNavigator.Helper;
 

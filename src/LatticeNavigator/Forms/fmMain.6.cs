@@ -15,14 +15,7 @@ using LANRERIA.ResidualLatticeNS;
 using LANRERIA.Navigation.Manager;
 using LANRERIA.ResidualLatticeEditor.Forms;
 using LANRERIA.ContextClasses;
-using LANRERIA.Constrains;
-using LANRERIA.ScalingClasses;
-using LANRERIA.ScalingClasses.Definitions;
-using LANRERIA.UPOLSerialization;
 
-using LANRERIA.UPOLSerialization.Data;
-using LANRERIA.UPOLSerialization.Serializators;
-using LANRERIA.ScalingClasses.ScaleEditor;
 
 using LANRERIA.BussinesLayer.Managers;
 using LANRERIA.CommonForms.Forms;

@@ -2,11 +2,8 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Collections.Specialized;
 using System.Windows.Forms;
-using LatticeNavigator.Forms.ResidualLattice;
 using LANRERIA;
 using LANRERIA.ContextClasses;
-using LANRERIA.Lattices;
-using DLMLib;
 using LatticeNavigator;
 using System.Data.SqlClient;	
 

@@ -5,8 +5,6 @@ using LANRERIA.ScaleEditor.Forms;
 using System.IO;
 using LANRERIA.CommonClasses;
 using LANRERIA.BussinesLayer.Managers;
-using LANRERIA.BussinesLayer.DataImport;
-using LANRERIA.BussinesLayer.FormConcept;
 
 
 namespace LatticeNavigator.Forms

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using LANRERIA.Navigation.BaseClass;
-using LANRERIA.Global;
 using LANRERIA.Navigation.Manager;
 using LANRERIA.CommonForms;
 

@@ -5,14 +5,12 @@ using System.Windows.Forms;
 using NavigationVisualizer.Base;
 using LANRERIA.Navigation.BaseClass;
 using System.Data;
-using LANRERIA.Navigation.Attributes;
 using LANRERIA.ContextClasses;
 using LANRERIA.TruthValues;
 using System.Text;
 using System.Drawing;
 using LANRERIA.CommonClasses;
 using LANRERIA.CommonClasses.Forms;
-using LANRERIA.BussinesLayer.Assignment;
 using LANRERIA.Navigation.Manager;
 
 namespace NavigationVisualizer.Forms

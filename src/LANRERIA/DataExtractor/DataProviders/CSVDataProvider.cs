@@ -8,7 +8,6 @@ using System.Data.Common;
 using System.Data.OleDb;
 
 using LANRERIA.DataExtractor.CSV;
-using LANRERIA.VisualBasic6;
 
 namespace LANRERIA.DataExtractor.DataProviders
 {

@@ -1997,7 +1997,7 @@ namespace LANRERIA.Navigation.Manager
 
                     if (fcatrux != null)
                     {
-                        lsttv.Add(fcatrux.TruthValueID);
+                        lsttv.Add((int)fcatrux.TruthValueID);
                     }
                     else
                     {
@@ -2060,7 +2060,7 @@ namespace LANRERIA.Navigation.Manager
 
                     if (fcatrux != null)
                     {
-                        lsttv.Add(fcatrux.TruthValueID);
+                        lsttv.Add((int)fcatrux.TruthValueID);
                     }
                     else
                     {

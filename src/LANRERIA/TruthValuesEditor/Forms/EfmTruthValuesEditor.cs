@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using LANRERIA.TruthValues;
-using LANRERIA.TruthValues.Forms;
 
 namespace LANRERIA.TruthValuesEditor.Forms
 {

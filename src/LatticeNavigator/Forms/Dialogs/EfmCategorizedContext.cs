@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using LANRERIA.ContextClasses;
 using LANRERIA.BussinesLayer;
-using LANRERIA.Manager;
 using LANRERIA.BussinesLayer.Managers;
 using LANRERIA.CommonForms;
 using LANRERIA.CommonForms.Forms;
