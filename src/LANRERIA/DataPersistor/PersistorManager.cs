@@ -11,10 +11,17 @@ namespace LANRERIA.DataPersistor
     public static class PersistorManager
     {
         /// <summary>
-        /// Serializes the object into the file; defaultNamespace may be null or empty.
+        /// Serializes the object into the file; defaultNamespace may be null or empty. An object
+        /// with its own XML presentation is written in that form, which its CreateFromXML reads.
         /// </summary>
         public static void SaveObjectToXML(object objectToSave, string fileName, string defaultNamespace)
         {
+            IUserXMLPresentation presentation = objectToSave as IUserXMLPresentation;
+            if (presentation != null)
+            {
+                File.WriteAllText(fileName, presentation.GetXmlPresentation().ToString(), System.Text.Encoding.UTF8);
+                return;
+            }
             XmlSerializer serializer = new XmlSerializer(objectToSave.GetType(), string.IsNullOrEmpty(defaultNamespace) ? null : defaultNamespace);
             using (StreamWriter writer = new StreamWriter(fileName))
             {

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using LANRERIA.MVAController.Scale;
 using LANRERIA.TruthValues;
+using ScaleClass = LANRERIA.MVAController.Scale.Scale;
 
 namespace LANRERIA.ScaleEditor
 {
@@ -1295,7 +1296,7 @@ namespace LANRERIA.ScaleEditor
         #region Metody
         private void BindDataTypes(string typ, ComboBox cmbScaleValueType)
         {
-            cmbScaleValueType.DataSource = Scale.GetSupportedValueTypes();
+            cmbScaleValueType.DataSource = ScaleClass.GetSupportedValueTypes();
             int i = cmbScaleValueType.FindString(typ);
             cmbScaleValueType.SelectedIndex = i;
         }
@@ -1382,7 +1383,7 @@ namespace LANRERIA.ScaleEditor
             {
                 // A null fuzzy flag means a bivalent scale.
                 atribut.m_Fuzzy = fuzzy ?? false;
-                atribut.m_Typ = Scale.ConvertNetType(typHodnot);
+                atribut.m_Typ = ScaleClass.ConvertNetType(typHodnot);
                 atribut.BindDataTypes(atribut.m_Typ, atribut.cmbDataTypScale);
                 atribut.InitAfterStart();
                 atribut.SetupEditsPage1(true);
@@ -1402,7 +1403,7 @@ namespace LANRERIA.ScaleEditor
                 // normally.
                 atribut.m_Init = true;
                 atribut.m_ScaleActivate = fmActivateEnum.scaleAssignEnum;
-                atribut.m_Typ = Scale.ConvertNetType(typHodnot);
+                atribut.m_Typ = ScaleClass.ConvertNetType(typHodnot);
                 atribut.BindDataTypes(atribut.m_Typ, atribut.cmbDataTypScale);
                 atribut.m_MaxValue = maxValue;
                 atribut.m_MinValue = minValue;
@@ -1545,17 +1546,17 @@ namespace LANRERIA.ScaleEditor
                 m_MinValue = null;
             if (edMaxValue.Text.Length == 0)
                 m_MaxValue = null;
-            if (cmbDataTypScale.Text == Scale.coString)
+            if (cmbDataTypScale.Text == ScaleClass.coString)
             {
                 m_MinValue = edMinValue.Text;
                 m_MaxValue = edMinValue.Text;
             }
-            else if (cmbDataTypScale.Text == Scale.coBoolean)
+            else if (cmbDataTypScale.Text == ScaleClass.coBoolean)
             {
                 m_MinValue = null;
                 m_MaxValue = null;
             }
-            else if (cmbDataTypScale.Text == Scale.coDouble)
+            else if (cmbDataTypScale.Text == ScaleClass.coDouble)
             {
                 if (edMinValue.Text.Length > 0)
                 {
@@ -1566,7 +1567,7 @@ namespace LANRERIA.ScaleEditor
                     m_MaxValue = Double.Parse(edMaxValue.Text);
                 }
             }
-            else if (cmbDataTypScale.Text == Scale.coLong)
+            else if (cmbDataTypScale.Text == ScaleClass.coLong)
             {
                 if (edMinValue.Text.Length > 0)
                 {
@@ -1577,7 +1578,7 @@ namespace LANRERIA.ScaleEditor
                     m_MaxValue = Int64.Parse(edMaxValue.Text);
                 }
             }
-            else if (cmbDataTypScale.Text == Scale.coDatum)
+            else if (cmbDataTypScale.Text == ScaleClass.coDatum)
             {
                 if (edMinValue.Text.Length > 0)
                 {
@@ -1598,7 +1599,8 @@ namespace LANRERIA.ScaleEditor
         private bool CheckScaleValues()
         {
             // Boolean and string scales have no numeric limits to check.
-            if (cmbDataTypScale.Text == Scale.coBoolean || cmbDataTypScale.Text == Scale.coString)
+            // A fuzzy scale without truth values falls through to the truth-value check below.
+            if ((cmbDataTypScale.Text == ScaleClass.coBoolean || cmbDataTypScale.Text == ScaleClass.coString) && !(m_TVGroup == null && rbFuzzy.Checked))
                 return true; ;
 
             bool isH1Value = TryToParse(edH1.Text);
@@ -1738,13 +1740,13 @@ namespace LANRERIA.ScaleEditor
                 }
                 else
                 {
-                    if (cmbDataTypScale.Text == Scale.coBoolean)
+                    if (cmbDataTypScale.Text == ScaleClass.coBoolean)
                     {
                         scVal = CreateScValue(false, chkH1Boolean.Checked, null);
                         m_GenValues.Add(scVal);
                         lstScaleValues.Items.Add(scVal);
                     }
-                    else if (cmbDataTypScale.Text == Scale.coString)
+                    else if (cmbDataTypScale.Text == ScaleClass.coString)
                     {
                         if (chkFuzzy2.Checked && edH1.Text.Length > 0)//ASC
                         {
@@ -1767,7 +1769,7 @@ namespace LANRERIA.ScaleEditor
 
                         if (chkFuzzy2.Checked)//ASC
                         {
-                            if (cmbDataTypScale.Text == Scale.coDouble)
+                            if (cmbDataTypScale.Text == ScaleClass.coDouble)
                             {
                                 // An empty minimum makes the ascending interval open-ended at
                                 // Double.MinValue.
@@ -1775,13 +1777,13 @@ namespace LANRERIA.ScaleEditor
                                 m_GenValues.Add(scVal);
                                 lstScaleValues.Items.Add(scVal);
                             }
-                            else if (cmbDataTypScale.Text == Scale.coLong)
+                            else if (cmbDataTypScale.Text == ScaleClass.coLong)
                             {
                                 scVal = CreateScValue(true, edMinValue.Text.Length <= 0 ? Int64.MinValue : Int64.Parse(edMinValue.Text), Int64.Parse(edH1.Text));
                                 m_GenValues.Add(scVal);
                                 lstScaleValues.Items.Add(scVal);
                             }
-                            if (cmbDataTypScale.Text == Scale.coDatum)
+                            if (cmbDataTypScale.Text == ScaleClass.coDatum)
                             {
                                 scVal = CreateScValue(true, edMinValue.Text.Length <= 0 ? DateTime.MinValue.Date : DateTime.Parse(edMinValue.Text).Date, DateTime.Parse(edH1.Text));
                                 m_GenValues.Add(scVal);
@@ -1791,19 +1793,19 @@ namespace LANRERIA.ScaleEditor
                         }
                         if (chkFuzzy3.Checked)//AVG
                         {
-                            if (cmbDataTypScale.Text == Scale.coDouble)
+                            if (cmbDataTypScale.Text == ScaleClass.coDouble)
                             {
                                 scVal = CreateScValue(true, Double.Parse(edH2.Text), Double.Parse(edH3.Text));
                                 m_GenValues.Add(scVal);
                                 lstScaleValues.Items.Add(scVal);
                             }
-                            else if (cmbDataTypScale.Text == Scale.coLong)
+                            else if (cmbDataTypScale.Text == ScaleClass.coLong)
                             {
                                 scVal = CreateScValue(true, Int64.Parse(edH2.Text), Int64.Parse(edH3.Text));
                                 m_GenValues.Add(scVal);
                                 lstScaleValues.Items.Add(scVal);
                             }
-                            if (cmbDataTypScale.Text == Scale.coDatum)
+                            if (cmbDataTypScale.Text == ScaleClass.coDatum)
                             {
                                 scVal = CreateScValue(true, DateTime.Parse(edH2.Text), DateTime.Parse(edH3.Text));
                                 m_GenValues.Add(scVal);
@@ -1816,19 +1818,19 @@ namespace LANRERIA.ScaleEditor
                         
                         if (chkFuzzy1.Checked)//DESC
                         {
-                            if (cmbDataTypScale.Text == Scale.coDouble)
+                            if (cmbDataTypScale.Text == ScaleClass.coDouble)
                             {
                                 scVal = CreateScValue(true, Double.Parse(edH4.Text), edMaxValue.Text.Length <= 0 ? Double.MaxValue : Double.Parse(edMaxValue.Text));
                                 m_GenValues.Add(scVal);
                                 lstScaleValues.Items.Add(scVal);
                             }
-                            else if (cmbDataTypScale.Text == Scale.coLong)
+                            else if (cmbDataTypScale.Text == ScaleClass.coLong)
                             {
                                 scVal = CreateScValue(true, Int64.Parse(edH4.Text), edMaxValue.Text.Length <= 0 ? Int64.MaxValue : Int64.Parse(edMaxValue.Text));
                                 m_GenValues.Add(scVal);
                                 lstScaleValues.Items.Add(scVal);
                             }
-                            if (cmbDataTypScale.Text == Scale.coDatum)
+                            if (cmbDataTypScale.Text == ScaleClass.coDatum)
                             {
                                 scVal = CreateScValue(true, DateTime.Parse(edH4.Text), edMaxValue.Text.Length <= 0 ? DateTime.MaxValue.Date : DateTime.Parse(edMaxValue.Text).Date);
                                 m_GenValues.Add(scVal);
@@ -1855,7 +1857,7 @@ namespace LANRERIA.ScaleEditor
             bool chk3 = chkFuzzy3.Checked;
             ScValue scVal;
             #region LongMVA
-            if (cmbDataTypScale.Text == Scale.coLong)
+            if (cmbDataTypScale.Text == ScaleClass.coLong)
             {
                 if ((chkFuzzy1.Checked) || (chkFuzzy2.Checked))
                 {
@@ -1997,7 +1999,7 @@ namespace LANRERIA.ScaleEditor
             }//LongMVA
             #endregion
             #region DoubleMVA
-            else if (cmbDataTypScale.Text == Scale.coDouble)
+            else if (cmbDataTypScale.Text == ScaleClass.coDouble)
             {
                 if ((chkFuzzy1.Checked) || (chkFuzzy2.Checked))
                 {
@@ -2167,7 +2169,7 @@ namespace LANRERIA.ScaleEditor
                 picFuzzy2.Image = imgBivalent1;
                 picFuzzy3.Image = imgBivalent2;
                 picFuzzy1.Image = imgBivalent3;
-                if (cmbDataTypScale.Text == Scale.coBoolean)
+                if (cmbDataTypScale.Text == ScaleClass.coBoolean)
                 {
                     edH1.Visible = false;
                     chkH1Boolean.Visible = true;
@@ -2662,7 +2664,7 @@ namespace LANRERIA.ScaleEditor
             btnAddValue.Enabled = true;
             m_Stav = fmStateEnum.Hodnota;
             rbValue.Checked = true;
-            rbInterval.Enabled = cmbDataTypScale.Text != Scale.coBoolean;
+            rbInterval.Enabled = cmbDataTypScale.Text != ScaleClass.coBoolean;
             if (lstScaleValues.Items.Count <= 0)
             {
                 btnNext.Enabled = false;
@@ -2673,7 +2675,7 @@ namespace LANRERIA.ScaleEditor
                 btnNext.Enabled = true;
                 btnDeleteValue.Enabled = true;
             }
-            if (cmbDataTypScale.Text == Scale.coBoolean)//boolean
+            if (cmbDataTypScale.Text == ScaleClass.coBoolean)//boolean
             {
                 chkBoolValue.Visible = true;
                 edDo.Visible = false;
@@ -2739,7 +2741,7 @@ namespace LANRERIA.ScaleEditor
                 lblScaleType.Enabled = true;
 
                 gbFuzzy.Enabled = false;
-                if (cmbDataTypScale.Text == Scale.coBoolean)
+                if (cmbDataTypScale.Text == ScaleClass.coBoolean)
                 {
                     edH1.Visible = false;
                     edH1.Clear();
@@ -2782,7 +2784,7 @@ namespace LANRERIA.ScaleEditor
                 chkFuzzy3.Enabled = true;
 
                 cmbFuzzyValues.DataBindings.Clear();
-                cmbFuzzyValues.DataSource = m_TVGroup.TruthValues;
+                cmbFuzzyValues.DataSource = (m_TVGroup != null) ? m_TVGroup.TruthValues : null;
 
                 edH1.Enabled = false;
                 edH1.Clear();
@@ -2810,7 +2812,7 @@ namespace LANRERIA.ScaleEditor
             {
                 edH1.Enabled = true;
             }
-            if (cmbDataTypScale.Text == Scale.coBoolean)
+            if (cmbDataTypScale.Text == ScaleClass.coBoolean)
             {
                 rbMVABivalent.Checked = true;
                 rbFuzzy.Enabled = false;
@@ -2865,22 +2867,22 @@ namespace LANRERIA.ScaleEditor
             // An empty text counts as valid. Callers check separately whether a value is required.
             if (hodnota.Length == 0)
                 return true;
-            if (cmbDataTypScale.Text == Scale.coLong)
+            if (cmbDataTypScale.Text == ScaleClass.coLong)
             {
                 Int64 parsedValue;
                 return Int64.TryParse(hodnota, out parsedValue);
             }
-            else if (cmbDataTypScale.Text == Scale.coDouble)
+            else if (cmbDataTypScale.Text == ScaleClass.coDouble)
             {
                 Double parsedValue;
                 return Double.TryParse(hodnota, out parsedValue);
             }
-            else if (cmbDataTypScale.Text == Scale.coDatum)
+            else if (cmbDataTypScale.Text == ScaleClass.coDatum)
             {
                 DateTime parsedValue;
                 return DateTime.TryParse(hodnota, out parsedValue);
             }
-            else if (cmbDataTypScale.Text == Scale.coCas)
+            else if (cmbDataTypScale.Text == ScaleClass.coCas)
             {
                 DateTime parsedValue;
                 return DateTime.TryParse(hodnota, out parsedValue);
@@ -2927,7 +2929,7 @@ namespace LANRERIA.ScaleEditor
             else
             {
                 ScValue val = new ScValue(rbInterval.Checked);
-                if (cmbDataTypScale.Text == Scale.coBoolean)
+                if (cmbDataTypScale.Text == ScaleClass.coBoolean)
                 {
                     val.Od = chkBoolValue.Checked;
                 }
@@ -3191,10 +3193,10 @@ namespace LANRERIA.ScaleEditor
             // Every scale is built with the same steps: create the attributes and remember each
             // ScaleAtr, then create the values, then map relations through those ScaleAtr OIDs.
             // Attributes must therefore exist before any relation refers to them.
-            EnumScaleType enumScaleType = Scale.ConvertScaleType(cmbDataTypScale.SelectedValue.ToString());
+            EnumScaleType enumScaleType = ScaleClass.ConvertScaleType(cmbDataTypScale.SelectedValue.ToString());
             
             m_Typ = cmbDataTypScale.SelectedItem.ToString();
-            if (m_Typ == Scale.coString)
+            if (m_Typ == ScaleClass.coString)
             {
                 if (rbFuzzy.Checked)
                 {
@@ -3212,7 +3214,7 @@ namespace LANRERIA.ScaleEditor
                     ScaleRelation rel = null;
                     foreach (ScValue value in lstScaleValues.Items)
                     {
-                        val = fuzzySc.CreateNewScaleValue(value.Interval, Scale.coString);
+                        val = fuzzySc.CreateNewScaleValue(value.Interval, ScaleClass.coString);
                         if (value.Interval)
                         {
                             (val as IntervalScaleValue<string>).ValueFrom = Convert.ToString(value.Od);
@@ -3250,7 +3252,7 @@ namespace LANRERIA.ScaleEditor
                     ScaleRelation rel = null;
                     foreach (ScValue value in lstScaleValues.Items)
                     {
-                        val = sc.CreateNewScaleValue(value.Interval, Scale.coString);
+                        val = sc.CreateNewScaleValue(value.Interval, ScaleClass.coString);
                         if (value.Interval)
                         {
                             (val as IntervalScaleValue<string>).ValueFrom = Convert.ToString(value.Od);
@@ -3272,7 +3274,7 @@ namespace LANRERIA.ScaleEditor
                     }
                 }
             }
-            else if (m_Typ == Scale.coLong)
+            else if (m_Typ == ScaleClass.coLong)
             {
                 if (rbFuzzy.Checked)
                 {
@@ -3290,7 +3292,7 @@ namespace LANRERIA.ScaleEditor
                     ScaleRelation rel = null;
                     foreach (ScValue value in lstScaleValues.Items)
                     {
-                        val = fuzzySc.CreateNewScaleValue(value.Interval, Scale.coLong);
+                        val = fuzzySc.CreateNewScaleValue(value.Interval, ScaleClass.coLong);
                         if (value.Interval)
                         {
                             (val as IntervalScaleValue<long>).ValueFrom = Convert.ToInt64(value.Od);
@@ -3328,7 +3330,7 @@ namespace LANRERIA.ScaleEditor
                     ScaleRelation rel = null;
                     foreach (ScValue value in lstScaleValues.Items)
                     {
-                        val = sc.CreateNewScaleValue(value.Interval, Scale.coLong);
+                        val = sc.CreateNewScaleValue(value.Interval, ScaleClass.coLong);
                         if (value.Interval)
                         {
                             (val as IntervalScaleValue<long>).ValueFrom = Convert.ToInt64(value.Od);
@@ -3350,7 +3352,7 @@ namespace LANRERIA.ScaleEditor
                     }
                 }
             }
-            else if (m_Typ == Scale.coDouble)
+            else if (m_Typ == ScaleClass.coDouble)
             {
                 if (rbFuzzy.Checked)
                 {
@@ -3368,7 +3370,7 @@ namespace LANRERIA.ScaleEditor
                     ScaleRelation rel = null;
                     foreach (ScValue value in lstScaleValues.Items)
                     {
-                        val = fuzzySc.CreateNewScaleValue(value.Interval, Scale.coDouble);
+                        val = fuzzySc.CreateNewScaleValue(value.Interval, ScaleClass.coDouble);
                         if (value.Interval)
                         {
                             (val as IntervalScaleValue<double>).ValueFrom = Convert.ToDouble(value.Od);
@@ -3406,7 +3408,7 @@ namespace LANRERIA.ScaleEditor
                     ScaleRelation rel = null;
                     foreach (ScValue value in lstScaleValues.Items)
                     {
-                        val = sc.CreateNewScaleValue(value.Interval, Scale.coDouble);
+                        val = sc.CreateNewScaleValue(value.Interval, ScaleClass.coDouble);
                         if (value.Interval)
                         {
                             (val as IntervalScaleValue<double>).ValueFrom = Convert.ToDouble(value.Od);
@@ -3428,7 +3430,7 @@ namespace LANRERIA.ScaleEditor
                     }
                 }
             }
-            else if (m_Typ == Scale.coDatum)
+            else if (m_Typ == ScaleClass.coDatum)
             {
                 if (rbFuzzy.Checked)
                 {
@@ -3446,7 +3448,7 @@ namespace LANRERIA.ScaleEditor
                     ScaleRelation rel = null;
                     foreach (ScValue value in lstScaleValues.Items)
                     {
-                        val = fuzzySc.CreateNewScaleValue(value.Interval, Scale.coDatum);
+                        val = fuzzySc.CreateNewScaleValue(value.Interval, ScaleClass.coDatum);
                         if (value.Interval)
                         {
                             (val as IntervalScaleValue<DateTime>).ValueFrom = Convert.ToDateTime(value.Od);
@@ -3484,7 +3486,7 @@ namespace LANRERIA.ScaleEditor
                     ScaleRelation rel = null;
                     foreach (ScValue value in lstScaleValues.Items)
                     {
-                        val = sc.CreateNewScaleValue(value.Interval, Scale.coDatum);
+                        val = sc.CreateNewScaleValue(value.Interval, ScaleClass.coDatum);
                         if (value.Interval)
                         {
                             (val as IntervalScaleValue<DateTime>).ValueFrom = Convert.ToDateTime(value.Od);
@@ -3506,7 +3508,7 @@ namespace LANRERIA.ScaleEditor
                     }
                 }
             }
-            else if (m_Typ == Scale.coBoolean)
+            else if (m_Typ == ScaleClass.coBoolean)
             {
                 sc = new Scale(-1, edNazevScale.Text, m_Typ, enumScaleType);
                 ScaleAtribute atr = null;
@@ -3521,7 +3523,7 @@ namespace LANRERIA.ScaleEditor
                 ScaleRelation rel = null;
                 foreach (ScValue value in lstScaleValues.Items)
                 {
-                    val = sc.CreateNewScaleValue(value.Interval, Scale.coBoolean);
+                    val = sc.CreateNewScaleValue(value.Interval, ScaleClass.coBoolean);
                     (val as SingleScaleValue<bool>).Value = Convert.ToBoolean(value.Od);
                     sc.AddScaleValue(null, val);
 
@@ -3618,7 +3620,7 @@ namespace LANRERIA.ScaleEditor
             {
                 if (chkFuzzy2.Checked)
                 {
-                    if (cmbDataTypScale.Text == Scale.coBoolean)
+                    if (cmbDataTypScale.Text == ScaleClass.coBoolean)
                     {
                         edH1.Visible = false;
                         chkH1Boolean.Enabled = true;
@@ -3678,7 +3680,7 @@ namespace LANRERIA.ScaleEditor
             if (cmbValues.SelectedIndex < 0)
                 return;
             ScValue val = new ScValue(false);
-            if (cmbDataTypScale.Text == Scale.coBoolean)
+            if (cmbDataTypScale.Text == ScaleClass.coBoolean)
             {
                 val.Od = Convert.ToBoolean(cmbValues.SelectedValue);
             }

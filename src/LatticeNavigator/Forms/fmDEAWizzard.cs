@@ -7,6 +7,7 @@ using LANRERIA.DataExtractor.DataProviders;
 using System.ComponentModel;
 using LANRERIA.DataExtractor.CSV;
 using System.IO;
+using LANRERIA.CommonForms.Forms;
 
 namespace LatticeNavigator.Forms
 {

@@ -25,6 +25,8 @@ using LatticeNavigator.Helper;
 
 namespace LatticeNavigator.Forms
 {
+  using NavigationManager = LANRERIA.Navigation.Manager.NavigationManager;
+
   /// <summary>
   /// Summary description for fmMain.
   /// </summary>

@@ -153,9 +153,9 @@ namespace LatticeNavigator.Forms
 
 		/// <summary>
 		/// A new form starts with no project. Code that reads this state before a project is
-		/// created or opened sees stEmpty.
+		/// created or opened sees Empty.
 		/// </summary>
-		private ProjectStateEnum m_ProjectState = ProjectStateEnum.stEmpty;
+		private ProjectStateEnum m_ProjectState = ProjectStateEnum.Empty;
 		/// <summary>
 		/// Starts false and is meant to be true only while a project is being read in. Handlers
 		/// that check it can then skip work caused by loading itself.
@@ -173,15 +173,27 @@ namespace LatticeNavigator.Forms
 		private StringCollection m_OldProjects;
 
 		/// <summary>
-		/// Windows shell API that shortens a path to fit a character count by putting an ellipsis
-		/// in the middle. cchMax counts characters including the terminating null, so pszOut needs
-		/// a capacity of at least cchMax or the native call can write past the buffer. dwFlags is
-		/// reserved and must be 0. With CharSet.Auto, the Unicode entry point is used on current
-		/// Windows. A false return means pszOut holds nothing usable.
+		/// Shortens a path to fit cchMax - 1 characters by putting an ellipsis in the middle,
+		/// keeping the file name whole where it fits. dwFlags is unused.
 		/// </summary>
-		[DllImport("shlwapi.dll", CharSet = CharSet.Auto)]
-		private static extern bool PathCompactPathEx([Out()]
-        StringBuilder pszOut, string szPath, int cchMax, int dwFlags);
+		private static bool PathCompactPathEx(StringBuilder pszOut, string szPath, int cchMax, int dwFlags)
+		{
+			const string ellipsis = "...";
+			int max = cchMax - 1;
+			pszOut.Length = 0;
+			if (szPath.Length <= max)
+			{
+				pszOut.Append(szPath);
+				return true;
+			}
+			string fileName = System.IO.Path.GetFileName(szPath);
+			int head = max - ellipsis.Length - fileName.Length - 1;
+			if (head < 0)
+				pszOut.Append(ellipsis).Append(szPath.Substring(szPath.Length - (max - ellipsis.Length)));
+			else
+				pszOut.Append(szPath.Substring(0, head)).Append(ellipsis).Append(szPath.Substring(szPath.Length - fileName.Length - 1));
+			return true;
+		}
 
 		/// <summary>
 		/// This is the standard Windows Forms dispose pattern. When disposing is false, the call

@@ -10,6 +10,7 @@ using NavigationVisualizer.Properties;
 using NavigationVisualizer.Forms;
 
 namespace NavigationVisualizer.Base {
+    using NavigationManager = LANRERIA.Navigation.Manager.NavigationManager;
 
     /// <summary>
     /// Lays out and draws the selected concept with its direct ancestors along the top edge and its

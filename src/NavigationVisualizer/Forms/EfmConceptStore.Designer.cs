@@ -152,7 +152,8 @@ namespace NavigationVisualizer.Forms
             // 
             // DefaultImageList
             // 
-            this.DefaultImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("DefaultImageList.ImageStream")));
+            this.DefaultImageList.Images.Add(((System.Drawing.Image)(resources.GetObject("DefaultImageList.SelectedBivalent"))));
+            this.DefaultImageList.Images.Add(((System.Drawing.Image)(resources.GetObject("DefaultImageList.SaveSelectedFuzzy"))));
             this.DefaultImageList.TransparentColor = System.Drawing.Color.Fuchsia;
             this.DefaultImageList.Images.SetKeyName(0, "SelectedBivalent.bmp");
             this.DefaultImageList.Images.SetKeyName(1, "SaveSelectedFuzzy.bmp");

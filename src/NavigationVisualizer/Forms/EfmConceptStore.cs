@@ -13,6 +13,7 @@ using NavigationVisualizer.Base;
 
 namespace NavigationVisualizer.Forms
 {
+    using NavigationManager = LANRERIA.Navigation.Manager.NavigationManager;
     /// <summary>
     /// Form to show favorite concepts
     /// </summary>

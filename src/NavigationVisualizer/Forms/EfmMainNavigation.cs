@@ -15,8 +15,7 @@ using LANRERIA.Navigation.Manager;
 
 namespace NavigationVisualizer.Forms
 {
-    public delegate DialogResult CallFunctionDelegate(Form owner);
-    public delegate DialogResult CallFunctionDlgDelegate(Form owner);
+    using NavigationManager = LANRERIA.Navigation.Manager.NavigationManager;
 
     /// <summary>
     /// Okno slouzi k prohlizeni konceptove mrizky modulu NAVIGATOR programu LANRERIA EXPLORER.
@@ -285,7 +284,9 @@ namespace NavigationVisualizer.Forms
         /// Every resize re-runs automatic layout, so manual positions are not kept across resizes.
         /// </summary>
         private void drawingCanvas_Resize(object sender, EventArgs e) {
-            m_VisualManager.AutoArrange();
+            // Mono's auto-scaling resizes the canvas inside InitializeComponent, before the visual manager exists.
+            if (m_VisualManager != null)
+                m_VisualManager.AutoArrange();
         }
 
 

@@ -62,7 +62,7 @@ namespace NavigationVisualizer.Forms
                 }
 
                 selAtribs = null;
-                frmShowAtrib.cmbLvCombo.BeginUpdate();
+                frmShowAtrib.lvAttributes.BeginUpdate();
                 try
                 {
                     ListViewItem lvItem = null;
@@ -155,7 +155,7 @@ namespace NavigationVisualizer.Forms
                 }
 
                 selAtribs = null;
-                frmShowAtrib.cmbLvCombo.BeginUpdate();
+                frmShowAtrib.lvAttributes.BeginUpdate();
                 try
                 {
                     ListViewItem lvItem = null;

@@ -22,12 +22,6 @@ namespace LANRERIA.CommonClasses.Forms
 		private Point m_Pozice;
 		private System.ComponentModel.IContainer components = null;
 
-    [DllImport("user32.dll", CharSet = CharSet.Auto)]
-    private static extern int SetCapture(int hwnd);
-
-    [DllImport("user32.dll", CharSet = CharSet.Auto)]
-    private static extern bool ReleaseCapture();
-
     private ArrowDirect m_Direction = ArrowDirect.e_LeftTop;
 		/// <summary>
 		/// Zobrazi hint formular
@@ -183,13 +177,13 @@ namespace LANRERIA.CommonClasses.Forms
     {
       // Capture sends mouse input to this form even outside its bounds. That is what makes a click
       // outside close it.
-      SetCapture(Handle.ToInt32());
+      this.Capture = true;
     }
 
     private void fmHintWindowForm_FormClosing(object sender, FormClosingEventArgs e)
     {
       // Capture is released so other windows get mouse input again after the popup closes.
-      ReleaseCapture();
+      this.Capture = false;
     }
 
     /// <summary>

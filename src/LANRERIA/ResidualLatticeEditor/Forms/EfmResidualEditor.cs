@@ -1752,7 +1752,7 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
             column.Name = "Col01";
             column.HeaderText = "";
             column.ReadOnly = true;
-            column.Selected = false;
+            // column.Selected = false; (a no-op outside a grid on .NET; Mono throws)
             column.Frozen = true;
             column.DataPropertyName = "Col01";
             column.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -1820,7 +1820,7 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
             column.Name = "Col01";
             column.HeaderText = "";
             column.ReadOnly = true;
-            column.Selected = false;
+            // column.Selected = false; (a no-op outside a grid on .NET; Mono throws)
             column.Frozen = true;
             column.DataPropertyName = "Col01";
             column.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -2669,7 +2669,7 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
                 else
                     (this.bsStresser.DataSource as DataTable).Clear();
                 UpdateMappingsInLattice();
-                m_SelectedStresser.Which = (!identity) ? StresserTypeEnum.Globalization : StresserTypeEnum.Identity;
+                m_SelectedStresser.Which = (!identity) ? StresserTypeEnum.Stresser_G : StresserTypeEnum.Stresser_I;
                 this.bsStresser.ResetBindings(false);
                 grvStresser.Refresh();
                 SetupStresser();

@@ -12,6 +12,7 @@ using LANRERIA.MVAController;
 using LANRERIA.MVAController.Scale;
 using LANRERIA.TruthValues;
 using LANRERIA.ResidualLatticeNS;
+using ScaleClass = LANRERIA.MVAController.Scale.Scale;
 
 #endregion
 
@@ -749,7 +750,7 @@ namespace LANRERIA.ScaleEditor.Forms
 		}
 		private void BindDataTypes(string typ, ComboBox cmbScaleValueType)
 		{
-			cmbScaleValueType.DataSource = Scale.GetSupportedValueTypes();
+			cmbScaleValueType.DataSource = ScaleClass.GetSupportedValueTypes();
 			// Length is never below zero, so the first branch always runs.
 			if (typ.Length >= 0)
 			{
@@ -786,9 +787,9 @@ namespace LANRERIA.ScaleEditor.Forms
 			cmbMVAFormatDT.Enabled = false;
 			// Date and time types choose the matching format while other types choose None, so the
 			// dtFormat read back after closing always fits the type.
-			cmbMVAValueType.SelectedIndexChanged += delegate { if (cmbMVAValueType.SelectedItem.ToString() == Scale.coDatum || cmbMVAValueType.SelectedItem.ToString() == Scale.coCas) { lblMVAFormatDT.Enabled = true; cmbMVAFormatDT.SelectedItem = cmbMVAValueType.SelectedItem.ToString() == Scale.coDatum?EnumDateTimeFormat.Date : EnumDateTimeFormat.Time;} else { lblMVAFormatDT.Enabled = false; cmbMVAFormatDT.SelectedItem = EnumDateTimeFormat.None; } };
+			cmbMVAValueType.SelectedIndexChanged += delegate { if (cmbMVAValueType.SelectedItem.ToString() == ScaleClass.coDatum || cmbMVAValueType.SelectedItem.ToString() == ScaleClass.coCas) { lblMVAFormatDT.Enabled = true; cmbMVAFormatDT.SelectedItem = cmbMVAValueType.SelectedItem.ToString() == ScaleClass.coDatum?EnumDateTimeFormat.Date : EnumDateTimeFormat.Time;} else { lblMVAFormatDT.Enabled = false; cmbMVAFormatDT.SelectedItem = EnumDateTimeFormat.None; } };
 
-			if (cmbMVAValueType.SelectedItem.ToString() == Scale.coDatum || cmbMVAValueType.SelectedItem.ToString() == Scale.coCas)
+			if (cmbMVAValueType.SelectedItem.ToString() == ScaleClass.coDatum || cmbMVAValueType.SelectedItem.ToString() == ScaleClass.coCas)
 				lblMVAFormatDT.Enabled = true;
 			else
 				lblMVAFormatDT.Enabled = false;
@@ -833,10 +834,10 @@ namespace LANRERIA.ScaleEditor.Forms
 
 			// Date and time types pick the matching format; every other type forces None, so the
 			// returned dtFormat always fits the value type.
-			if (cmbScaleValueType.SelectedItem.ToString() == Scale.coDatum || cmbScaleValueType.SelectedItem.ToString() == Scale.coCas)
+			if (cmbScaleValueType.SelectedItem.ToString() == ScaleClass.coDatum || cmbScaleValueType.SelectedItem.ToString() == ScaleClass.coCas)
 			{
 				lblScaleFormatDT.Enabled = true;
-				cmbScaleFormatDT.SelectedItem = cmbScaleValueType.SelectedItem.ToString() == Scale.coDatum ? EnumDateTimeFormat.Date : EnumDateTimeFormat.Time;
+				cmbScaleFormatDT.SelectedItem = cmbScaleValueType.SelectedItem.ToString() == ScaleClass.coDatum ? EnumDateTimeFormat.Date : EnumDateTimeFormat.Time;
 			}
 			else
 			{
@@ -871,10 +872,10 @@ namespace LANRERIA.ScaleEditor.Forms
 			cmbScaleValueType.SelectedIndexChanged +=
 				delegate
 					{
-						if (cmbScaleValueType.SelectedItem.ToString() == Scale.coDatum || cmbScaleValueType.SelectedItem.ToString() == Scale.coCas)
+						if (cmbScaleValueType.SelectedItem.ToString() == ScaleClass.coDatum || cmbScaleValueType.SelectedItem.ToString() == ScaleClass.coCas)
 						{
 							lblScaleFormatDT.Enabled = true;
-							cmbScaleFormatDT.SelectedItem = cmbScaleValueType.SelectedItem.ToString() == Scale.coDatum ? EnumDateTimeFormat.Date : EnumDateTimeFormat.Time;
+							cmbScaleFormatDT.SelectedItem = cmbScaleValueType.SelectedItem.ToString() == ScaleClass.coDatum ? EnumDateTimeFormat.Date : EnumDateTimeFormat.Time;
 						}
 						else
 						{
@@ -972,10 +973,10 @@ namespace LANRERIA.ScaleEditor.Forms
 
 			cmbScaleFormatDT.Enabled = false;
 			cmbScaleValueType.Enabled = false;
-			if (cmbScaleValueType.SelectedItem != null && (cmbScaleValueType.SelectedItem.ToString() == Scale.coDatum || cmbScaleValueType.SelectedItem.ToString() == Scale.coCas))
+			if (cmbScaleValueType.SelectedItem != null && (cmbScaleValueType.SelectedItem.ToString() == ScaleClass.coDatum || cmbScaleValueType.SelectedItem.ToString() == ScaleClass.coCas))
 			{
 				lblScaleFormatDT.Enabled = true;
-				cmbScaleFormatDT.SelectedItem = cmbScaleValueType.SelectedItem.ToString() == Scale.coDatum ? EnumDateTimeFormat.Date : EnumDateTimeFormat.Time;
+				cmbScaleFormatDT.SelectedItem = cmbScaleValueType.SelectedItem.ToString() == ScaleClass.coDatum ? EnumDateTimeFormat.Date : EnumDateTimeFormat.Time;
 			}
 			else
 			{
@@ -986,10 +987,10 @@ namespace LANRERIA.ScaleEditor.Forms
 			cmbScaleValueType.SelectedIndexChanged +=
 				delegate
 					{
-						if (cmbScaleValueType.SelectedItem.ToString() == Scale.coDatum || cmbScaleValueType.SelectedItem.ToString() == Scale.coCas)
+						if (cmbScaleValueType.SelectedItem.ToString() == ScaleClass.coDatum || cmbScaleValueType.SelectedItem.ToString() == ScaleClass.coCas)
 						{
 							lblScaleFormatDT.Enabled = true;
-							cmbScaleFormatDT.SelectedItem = cmbScaleValueType.SelectedItem.ToString() == Scale.coDatum ? EnumDateTimeFormat.Date : EnumDateTimeFormat.Time;
+							cmbScaleFormatDT.SelectedItem = cmbScaleValueType.SelectedItem.ToString() == ScaleClass.coDatum ? EnumDateTimeFormat.Date : EnumDateTimeFormat.Time;
 						}
 						else
 						{
@@ -1139,7 +1140,7 @@ namespace LANRERIA.ScaleEditor.Forms
 		/// </summary>
 		private void CreateScaleEdits(string typValue)
 		{
-			if (typValue == Scale.coString)
+			if (typValue == ScaleClass.coString)
 			{
 				m_SingleValue = new ComboBox();
 				paScaleValue.Controls.Add((Control)m_SingleValue);
@@ -1165,7 +1166,7 @@ namespace LANRERIA.ScaleEditor.Forms
 				((ComboBox)m_ToValue).DropDownStyle = ComboBoxStyle.DropDown;
 				((Control)m_ToValue).TabIndex = 7;
 			}
-			else if (typValue == Scale.coBoolean)
+			else if (typValue == ScaleClass.coBoolean)
 			{
 				m_SingleValue = new CheckBox();
 				paScaleValue.Controls.Add((Control)m_SingleValue);
@@ -1177,7 +1178,7 @@ namespace LANRERIA.ScaleEditor.Forms
 				m_FromValue = null;
 				m_ToValue = null;
 			}
-			else if (typValue == Scale.coCas || typValue == Scale.coDatum)
+			else if (typValue == ScaleClass.coCas || typValue == ScaleClass.coDatum)
 			{ 
 				m_SingleValue = new DateTimePicker();
 				paScaleValue.Controls.Add((Control)m_SingleValue);
@@ -1200,7 +1201,7 @@ namespace LANRERIA.ScaleEditor.Forms
 				((DateTimePicker)m_ToValue).Width = co_SingleEdToWidth;
 				((Control)m_ToValue).TabIndex = 7;
 			}
-			else if (typValue == Scale.coLong || typValue == Scale.coDouble)
+			else if (typValue == ScaleClass.coLong || typValue == ScaleClass.coDouble)
 			{ 
 				m_SingleValue = new NumericUpDown();
 				paScaleValue.Controls.Add((Control)m_SingleValue);
@@ -1236,7 +1237,7 @@ namespace LANRERIA.ScaleEditor.Forms
 		/// </summary>
 		private void SetupScaleValueEdits(string typValue)
 		{
-			if (typValue == Scale.coLong)
+			if (typValue == ScaleClass.coLong)
 			{	
 				((NumericUpDown)m_SingleValue).Minimum = long.MinValue;
 				((NumericUpDown)m_SingleValue).Maximum = long.MaxValue;
@@ -1250,7 +1251,7 @@ namespace LANRERIA.ScaleEditor.Forms
 				((NumericUpDown)m_ToValue).Maximum = long.MaxValue;
 				((NumericUpDown)m_ToValue).DecimalPlaces = 0;
 			}
-			else if (typValue == Scale.coDouble)
+			else if (typValue == ScaleClass.coDouble)
 			{
 				((NumericUpDown)m_SingleValue).Minimum = decimal.MinValue;
 				((NumericUpDown)m_SingleValue).Maximum = decimal.MaxValue;
@@ -1346,7 +1347,7 @@ namespace LANRERIA.ScaleEditor.Forms
 						SetupEditsValueEnabled();
 					};
 
-			if (typValue == Scale.coDatum || typValue == Scale.coCas)
+			if (typValue == ScaleClass.coDatum || typValue == ScaleClass.coCas)
 				SetupDateTimeEditFormat(dtFormat);
 
 			// Fills the three ComboBoxes with suggested values; it casts them to ComboBox, so it
@@ -1399,7 +1400,7 @@ namespace LANRERIA.ScaleEditor.Forms
 
 			edValDescription.Text = description;
 
-			if (typValue == Scale.coBoolean)
+			if (typValue == ScaleClass.coBoolean)
 			{
 				rbIntervalValue.Enabled = false;
 			}
@@ -1410,7 +1411,7 @@ namespace LANRERIA.ScaleEditor.Forms
 			SetupScaleValueEdits(typValue);
 			SetupEditsValueEnabled();
 
-			if (typValue == Scale.coDatum || typValue == Scale.coCas)
+			if (typValue == ScaleClass.coDatum || typValue == ScaleClass.coCas)
 				SetupDateTimeEditFormat(dtFormat);
 
 			if (listValues != null && listValues.Count > 0)
@@ -1519,19 +1520,19 @@ namespace LANRERIA.ScaleEditor.Forms
 		/// </summary>
 		private object GetValueSingle(string typValue, object zdroj, CheckBox chkNull)
 		{
-			if (typValue == Scale.coBoolean)
+			if (typValue == ScaleClass.coBoolean)
 			{
 				return !chkNull.Checked ? ((CheckBox)zdroj).Checked : (object)null;
 			}
-			else if (typValue == Scale.coString)
+			else if (typValue == ScaleClass.coString)
 			{
 				return !chkNull.Checked ? ((ComboBox)zdroj).Text : (object)null;
 			}
-			else if (typValue == Scale.coCas || typValue == Scale.coDatum)
+			else if (typValue == ScaleClass.coCas || typValue == ScaleClass.coDatum)
 			{
 				return !chkNull.Checked ? ((DateTimePicker)zdroj).Value : (object)null;
 			}
-			else if (typValue == Scale.coLong || typValue == Scale.coDouble)
+			else if (typValue == ScaleClass.coLong || typValue == ScaleClass.coDouble)
 			{
 				return !chkNull.Checked ? ((NumericUpDown)zdroj).Value : (object) null;
 			}
@@ -1544,14 +1545,14 @@ namespace LANRERIA.ScaleEditor.Forms
 		/// </summary>
 		private void SetValueSingle(string typValue, object zdroj, CheckBox chkNull, object value, bool inull)
 		{
-			if (typValue == Scale.coBoolean)
+			if (typValue == ScaleClass.coBoolean)
 			{
 				if (chkNull != null)
 					chkNull.Checked = inull;
 				if (value != null)
 					((CheckBox) zdroj).Checked = Convert.ToBoolean(value);
 			}
-			else if (typValue == Scale.coString)
+			else if (typValue == ScaleClass.coString)
 			{
 				if (chkNull != null)
 					chkNull.Checked = inull;
@@ -1560,7 +1561,7 @@ namespace LANRERIA.ScaleEditor.Forms
 				else
 					((ComboBox) zdroj).Text = String.Empty;
 			}
-			else if (typValue == Scale.coCas || typValue == Scale.coDatum)
+			else if (typValue == ScaleClass.coCas || typValue == ScaleClass.coDatum)
 			{
 				if (chkNull != null)
 					chkNull.Checked = inull;
@@ -1572,7 +1573,7 @@ namespace LANRERIA.ScaleEditor.Forms
 						((DateTimePicker) zdroj).Value = ((DateTimePicker) zdroj).MinDate;
 				}
 			}
-			else if (typValue == Scale.coLong || typValue == Scale.coDouble)
+			else if (typValue == ScaleClass.coLong || typValue == ScaleClass.coDouble)
 			{
 				if (chkNull != null)
 					chkNull.Checked = inull;
@@ -1580,7 +1581,7 @@ namespace LANRERIA.ScaleEditor.Forms
 				{
 					if (!inull)
 					{
-						if(typValue == Scale.coLong)
+						if(typValue == ScaleClass.coLong)
 							((NumericUpDown) zdroj).Value = Convert.ToInt64(value);
 						else
 							((NumericUpDown) zdroj).Value = Convert.ToDecimal(value);
@@ -1588,7 +1589,7 @@ namespace LANRERIA.ScaleEditor.Forms
 				}
 				else
 				{
-					if (typValue == Scale.coLong)
+					if (typValue == ScaleClass.coLong)
 						((NumericUpDown) zdroj).Value = 0;
 					else
 						((NumericUpDown) zdroj).Value = 0;
@@ -1731,11 +1732,11 @@ namespace LANRERIA.ScaleEditor.Forms
 			BindDTFormat(dtFormat, cmbMVAFormatDT);
 
 			cmbMVAFormatDT.Enabled = false;
-			cmbMVAValueType.SelectedIndexChanged += delegate { if (cmbMVAValueType.SelectedItem.ToString() == Scale.coDatum || cmbMVAValueType.SelectedItem.ToString() == Scale.coCas) { lblMVAFormatDT.Enabled = true; cmbMVAFormatDT.SelectedItem = cmbMVAValueType.SelectedItem.ToString() == Scale.coDatum ? EnumDateTimeFormat.Date : EnumDateTimeFormat.Time; } else { lblMVAFormatDT.Enabled = false; cmbMVAFormatDT.SelectedItem = EnumDateTimeFormat.None; } };
+			cmbMVAValueType.SelectedIndexChanged += delegate { if (cmbMVAValueType.SelectedItem.ToString() == ScaleClass.coDatum || cmbMVAValueType.SelectedItem.ToString() == ScaleClass.coCas) { lblMVAFormatDT.Enabled = true; cmbMVAFormatDT.SelectedItem = cmbMVAValueType.SelectedItem.ToString() == ScaleClass.coDatum ? EnumDateTimeFormat.Date : EnumDateTimeFormat.Time; } else { lblMVAFormatDT.Enabled = false; cmbMVAFormatDT.SelectedItem = EnumDateTimeFormat.None; } };
 
 			// Both branches leave the format box disabled; the format follows the value type
 			// through the SelectedIndexChanged handler.
-			if (cmbMVAValueType.SelectedItem.ToString() == Scale.coDatum || cmbMVAValueType.SelectedItem.ToString() == Scale.coCas)
+			if (cmbMVAValueType.SelectedItem.ToString() == ScaleClass.coDatum || cmbMVAValueType.SelectedItem.ToString() == ScaleClass.coCas)
 				cmbMVAFormatDT.Enabled = false;
 			else
 				cmbMVAFormatDT.Enabled = false;

@@ -76,7 +76,7 @@ namespace LANRERIA.ScaleEditor.Forms
             this.panel1 = new Panel();
             this.panel3 = new Panel();
             this.sbBar.SuspendLayout();
-            this.bindingSource.BeginInit();
+            ((ISupportInitialize)this.bindingSource).BeginInit();
             this.splitContainer2.Panel1.SuspendLayout();
             this.splitContainer2.Panel2.SuspendLayout();
             this.splitContainer2.SuspendLayout();
@@ -164,7 +164,7 @@ namespace LANRERIA.ScaleEditor.Forms
             base.Load += new EventHandler(this.EfmProjectScalings_Load);
             this.sbBar.ResumeLayout(false);
             this.sbBar.PerformLayout();
-            this.bindingSource.EndInit();
+            ((ISupportInitialize)this.bindingSource).EndInit();
             this.splitContainer2.Panel1.ResumeLayout(false);
             this.splitContainer2.Panel2.ResumeLayout(false);
             this.splitContainer2.ResumeLayout(false);
