@@ -24,12 +24,30 @@ namespace System.Data.OleDb
         public string CommandText { get; set; }
         public CommandType CommandType { get; set; } = CommandType.Text;
         public OleDbConnection Connection { get; set; }
+        public OleDbTransaction Transaction { get; set; }
+        public OleDbParameterCollection Parameters { get; } = new OleDbParameterCollection();
+
+        /// <summary>The SQLite command for CommandText, with the parameters bound (see OleDbParameter.cs).</summary>
+        SqliteCommand CreateSqlite(string caller)
+        {
+            if (Connection == null) throw new InvalidOperationException(caller + ": Connection property has not been initialized.");
+            if (CommandType != CommandType.Text) throw new NotSupportedException("Only CommandType.Text is supported.");
+            var cmd = new SqliteCommand(Connection.PrepareSql(CommandText ?? string.Empty), Connection.Db);
+            if (Transaction != null) cmd.Transaction = Transaction.Inner;
+            Parameters.BindTo(cmd);
+            return cmd;
+        }
+
+        /// <summary>Runs a statement (DDL, INSERT ...) and returns the number of rows it changed.</summary>
+        public int ExecuteNonQuery()
+        {
+            using (SqliteCommand cmd = CreateSqlite("ExecuteNonQuery"))
+                return cmd.ExecuteNonQuery();
+        }
 
         public OleDbDataReader ExecuteReader()
         {
-            if (Connection == null) throw new InvalidOperationException("ExecuteReader: Connection property has not been initialized.");
-            if (CommandType != CommandType.Text) throw new NotSupportedException("Only CommandType.Text is supported.");
-            var cmd = new SqliteCommand(Connection.PrepareSql(CommandText ?? string.Empty), Connection.Db);
+            var cmd = CreateSqlite("ExecuteReader");
             try
             {
                 return new OleDbDataReader(cmd, cmd.ExecuteReader());
@@ -55,7 +73,8 @@ namespace System.Data.OleDb
     /// Rewrites Jet / T-SQL for SQLite: SELECT [DISTINCT] TOP n ... becomes ... LIMIT n at the end
     /// of the same SELECT (also inside derived tables); unbracketed Jet table names with '#'
     /// (data#csv) are bracketed; a bracketed name holding "]]" becomes a "quoted" name; for SQL
-    /// Server the dbo schema is dropped ([dbo.T], [dbo].[T], dbo.T all become the table T).
+    /// Server the dbo schema is dropped ([dbo.T], [dbo].[T], dbo.T all become the table T) and the
+    /// type nvarchar(max) (varchar, varbinary) loses its "(max)".
     /// Derived tables "(...) alias" / "(...) AS alias" and [bracketed names] run on SQLite as they are.
     /// </summary>
     internal static class JetSql
@@ -95,6 +114,14 @@ namespace System.Data.OleDb
                         continue;
                     }
                     if (t.Text.IndexOf('#') > 0) toks[i] = new Tok(K.Bracket, "[" + t.Text + "]");
+                    if (sqlServer && Is(t, "max") && i >= 2 && toks[i - 1].Text == "(" && i + 1 < toks.Count && toks[i + 1].Text == ")"
+                        && toks[i - 2].Kind == K.Word && (toks[i - 2].Text.EndsWith("char", StringComparison.OrdinalIgnoreCase)
+                                                          || toks[i - 2].Text.EndsWith("binary", StringComparison.OrdinalIgnoreCase)))
+                    {
+                        toks.RemoveRange(i - 1, 3); // nvarchar(max) -> nvarchar: SQLite wants a number there
+                        i -= 2;
+                        continue;
+                    }
                 }
             }
 

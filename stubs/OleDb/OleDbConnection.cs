@@ -63,7 +63,8 @@ namespace System.Data.OleDb
         public override string ServerVersion { get { return "SQLite " + SqliteConnection.SQLiteVersion; } }
 
         public override void ChangeDatabase(string databaseName) { throw new NotSupportedException(); }
-        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { throw new NotSupportedException(); }
+        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { return new OleDbTransaction(this, Db.BeginTransaction()); }
+        public new OleDbTransaction BeginTransaction() { return (OleDbTransaction)BeginDbTransaction(IsolationLevel.Unspecified); }
         protected override DbCommand CreateDbCommand() { throw new NotSupportedException(); }
 
         internal SqliteConnection Db

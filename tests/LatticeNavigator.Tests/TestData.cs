@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using LANRERIA.ContextClasses;
 
+// The tests share the business manager, the table persistor and the saved settings.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace LatticeNavigator.Tests
 {
     /// <summary>

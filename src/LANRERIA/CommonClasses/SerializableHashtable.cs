@@ -16,7 +16,12 @@ namespace LANRERIA.CommonClasses
       // Every key must be a string. Any other key type throws InvalidCastException here.
       foreach (string key in this.Keys)
       {
-        arr.Add(new Node(key, this[key]));
+        object value = this[key];
+        // The serializer knows no enum type of a value in advance (.NET throws on one), so an enum
+        // is written as its number; casting the number back gives the enum again.
+        if (value is Enum)
+          value = Convert.ChangeType(value, Enum.GetUnderlyingType(value.GetType()));
+        arr.Add(new Node(key, value));
       }
 
       valueSerializer.Serialize(writer, arr);

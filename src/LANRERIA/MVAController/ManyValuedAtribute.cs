@@ -156,13 +156,18 @@ namespace LANRERIA.MVAController
         }
 
         /// <summary>
-        /// The counter is not serialized and starts again at 1 after loading, so it can hand out
-        /// OIDs that loaded scales already use.
+        /// The counter is not serialized, so it is first moved past the OIDs of the scales already
+        /// present (loaded ones included).
         /// </summary>
         private int m_NewOID = 1;
 
         public int GetNewOID()
         {
+            foreach (LANRERIA.MVAController.Scale.Scale scale in m_Scales)
+            {
+                if (scale.ScaleOID >= m_NewOID)
+                    m_NewOID = scale.ScaleOID + 1;
+            }
             int newOID = m_NewOID;
             m_NewOID++;
             return newOID;

@@ -2147,6 +2147,13 @@ namespace LANRERIA.ScaleEditor
                     SetupAtributState();
                     break;
                 case fmStateEnum.Atribut:
+                    // Typing an attribute name enables Next, so an empty attribute list is
+                    // refused here.
+                    if (m_lbAtributes.Count == 0)
+                    {
+                        System.Windows.Forms.MessageBox.Show("Scale has no attributes. Please add an attribute");
+                        break;
+                    }
                     SetupRelationState();
                     if (tvRelations.Nodes.Count > 0)
                         tvRelations.ExpandAll();

@@ -180,6 +180,10 @@ namespace LatticeNavigator.Forms
                     // binding and picks up a provider that was replaced on an earlier page, even
                     // when the list reference is the same.
                     bsSloupce.DataSource = m_Provider.ImportColumns;
+                    // Mono's grid does not bind its columns to a list its binding source gets
+                    // later (the cells stay empty), so the grid is bound to the source again.
+                    grSloupce.DataSource = null;
+                    grSloupce.DataSource = bsSloupce;
                     UpdateColumsForExpression();
                     grSloupce.Refresh();
                     break;
@@ -342,9 +346,14 @@ namespace LatticeNavigator.Forms
                         vpred = true;
                         // The SQL path loads columns before the check, because the check rejects
                         // an empty column list.
-                        if (m_Provider.ImportColumns.Count == 0)
+                        bool columnsRead = m_Provider.ImportColumns.Count == 0;
+                        if (columnsRead)
                             m_Provider.GetColumns();
                         e.Cancel = CheckNextPage(vpred,false);
+                        // Columns read for a source the check refuses are dropped again (with no
+                        // table given they are those of every table), so the next try reads them anew.
+                        if (e.Cancel && columnsRead)
+                            m_Provider.ImportColumns.Clear();
 
                         if( !e.Cancel )
                         {
@@ -871,6 +880,12 @@ namespace LatticeNavigator.Forms
             cbFormat.DataSource = Enum.GetNames(typeof(CSVFormatEnum));
             cbDateFormat.DataSource = CSVSettings.GetDateTimeEnumNames();
             daeWizzard.ProgressVisible = false;
+
+            // Under Mono this fixed dialog's client area is scaled about 19px shorter than the
+            // wizard in it, so the pages scroll and hide their lowest buttons; it is made as tall
+            // as the wizard.
+            if (ClientSize.Height < daeWizzard.Height)
+                ClientSize = new Size(ClientSize.Width, daeWizzard.Height);
         }
 
         #endregion

@@ -364,6 +364,9 @@ namespace LatticeNavigator.Forms
             {
               bool bRecreateObjects, bRecreateAtts, bRecreateRels, bRecreateTvs;
               bRecreateObjects = bRecreateAtts = bRecreateRels = bRecreateTvs = false;
+              // A crisp context has no truth value table, so none is stored or reported, and the
+              // table before it is the last one (an Excel workbook is written with the last table).
+              if (ctxTmp.GetTableTruthValues() == null) nTv = string.Empty;
 
               // Each part table gets true as its last argument only when it is the last non-empty
               // name in the order objects, attributes, relations, truth values. For example with
@@ -429,10 +432,11 @@ namespace LatticeNavigator.Forms
               Application.DoEvents();
             }
 
-            // For CSV each table becomes its own file named from the schema, the table name and
-            // the CSV extension; for a database only the schema is reported.
+            // For CSV each table becomes its own file in the folder nSchema, named from the table
+            // name and the CSV extension; for a database only the file or database is reported.
             if (iFrmType == FrmTypeEnum.Text_CSV)
             {
+              nSchema = nSchema.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
               sMsg = nSchema +
                      nCtxt +
                      STR_Csv +
@@ -509,7 +513,7 @@ namespace LatticeNavigator.Forms
           string sMsg;
           if (iFrmType == FrmTypeEnum.Text_CSV)
           {
-            sMsg = nSchema + nObj + ".csv";
+            sMsg = Path.Combine(nSchema, nObj + ".csv");
           }
           else
           {

@@ -29,7 +29,11 @@ namespace LatticeNavigator.Forms
             }
             // Reload picks up edits made to the configuration since startup, so a path or type
             // changed in the settings file applies without restarting.
+            // The temp folder set at startup is kept when none is stored.
+            string tempPath = Properties.Settings.Default.TempPath;
             Properties.Settings.Default.Reload();
+            if (Properties.Settings.Default.TempPath == string.Empty)
+                Properties.Settings.Default.TempPath = tempPath;
             string sEditorFilename = string.Empty;
             if (Properties.Settings.Default.ConstraintsEditor != string.Empty)
             {

@@ -1066,6 +1066,7 @@ namespace LatticeNavigator.Forms
             // 
             // btnDataSource
             // 
+            this.btnDataSource.ContextMenuStrip = this.cmSaveToDB;
             this.btnDataSource.Image = ((System.Drawing.Image)(resources.GetObject("btnDataSource.Image")));
             this.btnDataSource.Location = new System.Drawing.Point(19, 76);
             this.btnDataSource.Name = "btnDataSource";

@@ -138,6 +138,11 @@ namespace LatticeNavigator.Forms {
         /// grid.
         /// </summary>
         private Hashtable m_Current = null;
+        /// <summary>
+        /// True while FillNewValues adds rows: Mono raises CellValueChanged for them, and those
+        /// values must not be written into m_Current (a new table's keys, a half-filled row).
+        /// </summary>
+        private bool m_Filling = false;
 
         public fmSaveSettings() {
             InitializeComponent();
@@ -200,11 +205,16 @@ namespace LatticeNavigator.Forms {
         /// A null table leaves the grid empty rather than failing.
         /// </summary>
         private void FillNewValues(Hashtable hashtable) {
-            dataGridView.Rows.Clear();
-            if (hashtable == null)
-                return;
-            foreach (DictionaryEntry item in hashtable) {
-                dataGridView.Rows.Add(item.Key, item.Value);
+            m_Filling = true;
+            try {
+                dataGridView.Rows.Clear();
+                if (hashtable == null)
+                    return;
+                foreach (DictionaryEntry item in hashtable) {
+                    dataGridView.Rows.Add(item.Key, item.Value);
+                }
+            } finally {
+                m_Filling = false;
             }
         }
         private void dataGridView_CellLeave(object sender, DataGridViewCellEventArgs e) {
@@ -215,7 +225,7 @@ namespace LatticeNavigator.Forms {
         /// column 1 holds the new export name.
         /// </summary>
         private void dataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e) {
-            if (e.RowIndex >= 0)
+            if (e.RowIndex >= 0 && !m_Filling)
                 m_Current[dataGridView.Rows[e.RowIndex].Cells[0].Value.ToString()] = dataGridView.Rows[e.RowIndex].Cells[1].Value.ToString();
         }
 

@@ -237,6 +237,7 @@ namespace NavigationVisualizer.Forms
                 // selected.
                 VisualManager.TryToNavigateToConcept(concept.SConcept);
                 (m_Navigator as EfmMainNavigation).UpdateOperationsStack();
+                (m_Navigator as EfmMainNavigation).RefreshListBoxes();
                 // Focus goes back to the navigator so the user sees the result of the navigation.
                 m_Navigator.Focus();
             }                        

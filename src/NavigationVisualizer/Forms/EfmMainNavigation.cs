@@ -203,9 +203,9 @@ namespace NavigationVisualizer.Forms
                 else {
                     lvExtents.Columns[0].Text = "Object ID";
                 }
-                // This collection is bound to lvExtents, so Add puts rows straight into the list
-                // while updates are suspended.
-                ListView.ListViewItemCollection ds = new ListView.ListViewItemCollection(lvExtents);
+                // This collection is lvExtents' own, so Add puts rows straight into the list
+                // while updates are suspended (under Mono a new collection for the list is not bound to it).
+                ListView.ListViewItemCollection ds = lvExtents.Items;
                 //kontrola na maximalni zobrazitelny pocet
                 foreach (ConceptObject cnO in m_LANRERIAManager.SelectedConcept.Extents.ConceptObjects) {
                     // A limit of zero or less shows no objects at all.
@@ -1581,7 +1581,7 @@ namespace NavigationVisualizer.Forms
             ShowPossibleWays();
         }
 
-        private void RefreshListBoxes() {
+        internal void RefreshListBoxes() {
             this.FillGridsByConcept();
         }
 
@@ -2668,6 +2668,8 @@ namespace NavigationVisualizer.Forms
             else
             {
                 mySource = LANRERIA.BussinesLayer.Managers.BussinesManager.Instance().CurrentProject.ActiveContext.GetTableContext();
+                // EfmExtendedProperties finds the rows of the extent by object ID (column 0)
+                mySource.PrimaryKey = new DataColumn[] { mySource.Columns[0] };
             }
             DataTable sb = LANRERIA.BussinesLayer.Managers.BussinesManager.Instance().CurrentProject.ActiveContextDataSource == null ? LANRERIA.BussinesLayer.Managers.BussinesManager.Instance().CurrentProject.CategorizedContextDataMap : null;
             EfmExtendedProperties.ShowExtendedProperties(this, m_LANRERIAManager.SelectedConcept, mySource, sb, LANRERIA.BussinesLayer.Managers.BussinesManager.Instance().CurrentProject.ExtendedInfoList);

@@ -362,9 +362,17 @@ namespace NavigationVisualizer.Forms
             // ignores a null SelectedValue.
             m_lvItem.SubItems[1].Text = cmbLvCombo.Text;
             m_lvItem.SubItems[1].Tag = cmbLvCombo.SelectedValue;
+            m_Resetting = true;
             cmbLvCombo.SelectedValue = -1;
+            m_Resetting = false;
             cmbLvCombo.Visible = false;
         }
+
+        /// <summary>
+        /// Set while the combo is cleared with SelectedValue = -1: Mono then selects the first
+        /// item, and that change must not be written into the edited row.
+        /// </summary>
+        private bool m_Resetting = false;
 
         private void cmbLvCombo_SelectedValueChanged(object sender, EventArgs e)
         {
@@ -376,7 +384,7 @@ namespace NavigationVisualizer.Forms
 
             // m_lvItem is null until the first mouse-up on an item, and binding the data source
             // can raise this event before that.
-            if (m_lvItem != null && cmbLvCombo.SelectedValue != null)
+            if (m_lvItem != null && cmbLvCombo.SelectedValue != null && !m_Resetting)
             {
                 m_lvItem.SubItems[1].Tag = cmbLvCombo.SelectedValue;
                 m_lvItem.SubItems[1].Text = cmbLvCombo.Text;
@@ -459,7 +467,9 @@ namespace NavigationVisualizer.Forms
                 {
                     lvObjects.Items[e.Index].SubItems[1].Tag = null;
                     lvObjects.Items[e.Index].SubItems[1].Text = string.Empty;
+                    m_Resetting = true;
                     cmbLvCombo.SelectedValue = -1;
+                    m_Resetting = false;
                 }
             }
         }

@@ -17,6 +17,11 @@ namespace NavigationVisualizer.Forms
         /// list and read by every combo handler.
         /// </summary>
         private ListViewItem m_lvItem = null;
+        /// <summary>
+        /// Set while the combo is cleared with SelectedValue = -1: Mono then selects the first
+        /// item, and that change must not be written into the edited row.
+        /// </summary>
+        private bool m_Resetting = false;
         private ListViewColumnSorter m_ColumnSorter;
 
         public EfmShowAttributes()
@@ -246,7 +251,7 @@ namespace NavigationVisualizer.Forms
         {
             if (cmbLvCombo.DataSource == null)
                 return;
-            if (m_lvItem != null && cmbLvCombo.SelectedValue != null)
+            if (m_lvItem != null && cmbLvCombo.SelectedValue != null && !m_Resetting)
             {
                 m_lvItem.SubItems[1].Tag = cmbLvCombo.SelectedValue;
                 m_lvItem.SubItems[1].Text = cmbLvCombo.Text;
@@ -261,7 +266,9 @@ namespace NavigationVisualizer.Forms
             m_lvItem.SubItems[1].Tag = cmbLvCombo.SelectedValue;
             // Resetting to -1 keeps the old choice from showing when the combo opens on another
             // row.
+            m_Resetting = true;
             cmbLvCombo.SelectedValue = -1;
+            m_Resetting = false;
             cmbLvCombo.Visible = false;
         }
 
@@ -356,7 +363,9 @@ namespace NavigationVisualizer.Forms
                 {
                     lvAttributes.Items[e.Index].SubItems[1].Tag = null;
                     lvAttributes.Items[e.Index].SubItems[1].Text = string.Empty;
+                    m_Resetting = true;
                     cmbLvCombo.SelectedValue = -1;
+                    m_Resetting = false;
                 }
             }
         }

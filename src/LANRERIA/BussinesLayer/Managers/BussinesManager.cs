@@ -1,6 +1,8 @@
 using System;
 using System.Reflection;
 using LANRERIA.CommonClasses;
+using LANRERIA.ContextClasses;
+using LANRERIA.ContextExtractor.Columns;
 using LANRERIA.DataExtractor.DataProviders;
 using LANRERIA.DataPersistor;
 using LANRERIA.MVAController;
@@ -135,6 +137,18 @@ namespace LANRERIA.BussinesLayer.Managers
             if (store.ExtendedInfoList != null)
                 project.ExtendedInfoList = store.ExtendedInfoList;
             project.ContextExtractor = store.ContextExtractor;
+            if (store.ContextExtractor != null && store.ContextExtractor.TVGroup != null)
+                ((IXmlDeserializable)store.ContextExtractor.TVGroup).InitAfterDeserialize();
+            // The XML keeps the scale relations only by identifiers; they are linked again so the
+            // scales transform values when the context is recreated.
+            if (store.ContextExtractor != null && store.ContextExtractor.ContextColumns != null)
+            {
+                foreach (ContextDataColumn column in store.ContextExtractor.ContextColumns)
+                {
+                    if (column.AssignedScale != null)
+                        column.AssignedScale.InitScaleRelations();
+                }
+            }
             if (store.Context != null)
                 store.Context.InitAfterDeserialize();
             project.ContextNormal = store.Context;
@@ -149,9 +163,20 @@ namespace LANRERIA.BussinesLayer.Managers
             if (store.ContextCategorized != null)
                 store.ContextCategorized.InitAfterDeserialize();
             project.ContextCategorized = store.ContextCategorized;
+            if (store.ResidualCategorized != null && store.ResidualCategorized.AssignedTruthValues != null)
+                ((IXmlDeserializable)store.ResidualCategorized.AssignedTruthValues).InitAfterDeserialize();
             project.ResidualCategorized = store.ResidualCategorized;
             if (store.CategoryManager != null)
+            {
+                // The manager's and definitions' lattice and the active categorized context are not
+                // in the XML; they are the stored categorized lattice and context.
+                store.CategoryManager.Lattice = store.ResidualCategorized;
+                store.CategoryManager.ActiveContext = store.ContextCategorized;
+                store.CategoryManager.SourceContext = store.Context;
+                foreach (CategorizedContextDefs defs in store.CategoryManager.Kategorie)
+                    defs.Lattice = store.ResidualCategorized;
                 project.CategoryManager = store.CategoryManager;
+            }
             if (store.FavoritesLst != null)
                 project.FavoritesLst = store.FavoritesLst;
             if (store.CategorizedContextDataMap != null)

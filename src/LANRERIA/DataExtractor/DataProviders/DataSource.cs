@@ -424,10 +424,13 @@ namespace LANRERIA.DataExtractor.DataProviders
                 if (column.Calculated)
                     return value;
                 object v = column.NullValue;
-                // The column is changed directly when the dialog confirms, and the original value
-                // is returned to the grid.
+                // The column is changed directly when the dialog confirms, and the new value is
+                // returned too, because Mono's grid assigns whatever the editor returns.
                 if (EfmNullObjectValue.Execute(column.TypeColumn, ref v))
+                {
                     column.NullValue = v;
+                    return v;
+                }
             }
             // Returning the unchanged value leaves the grid's own assignment as a no-op.
             return value;

@@ -362,13 +362,14 @@ namespace LANRERIA.MVAController.Scale
                 if (ConvertNetType(typeof(T).Name) == Scale.coLong && m_ValueType == Scale.coDouble)
                 {
                     Boolean equal = false;
+                    object hodnotaDouble = (hodnota is DBNull) ? hodnota : Convert.ToDouble(hodnota);
                     //hleda v relacich
                     foreach (ScaleValue val in this.m_ScaleValues)
                     {
                         if (val is SingleScaleValue<double>)
                         {
                             numerical = val as SingleScaleValue<double>;
-                            equal = EqualValues(numerical.Value, hodnota);
+                            equal = EqualValues(numerical.Value, hodnotaDouble);
                             if (equal)
                             {
                                 foreach (ScaleRelation rel in numerical.ScaleRelations)
@@ -380,7 +381,7 @@ namespace LANRERIA.MVAController.Scale
                         else//interval
                         {
                             intervalNumerical = val as IntervalScaleValue<double>;
-                            equal = ValueInsideInterval(intervalNumerical.ValueFrom, intervalNumerical.ValueTo, hodnota);
+                            equal = ValueInsideInterval(intervalNumerical.ValueFrom, intervalNumerical.ValueTo, hodnotaDouble);
                             if (equal)
                             {
                                 foreach (ScaleRelation rel in intervalNumerical.ScaleRelations)

@@ -1019,7 +1019,7 @@ namespace LANRERIA.Navigation.Manager
 
             // Top and bottom get the fixed OIDs -10 and -100, which cannot clash with the engine's
             // concept IDs.
-            FuzzyConcept topf = fks.CreateSingleConcept(PoleTV, tempMIntSets, tempMInt, tempMExt, tempMObjectTV, null, false, false, false, MinTVid, MaxTVid);
+            FuzzyConcept topf = fks.CreateSingleConcept(PoleTV, tempMIntSets, tempMInt, tempMObjectTV, tempOldTable, null, false, false, false, MinTVid, MaxTVid);
 
             topf.OID = -10;
 
@@ -1039,7 +1039,7 @@ namespace LANRERIA.Navigation.Manager
                 throw new DataException("Exception in GetBootomConceptFuzzy\n" + COMException.Message);
             }
 
-            FuzzyConcept bottomf = fks.CreateSingleConcept(PoleTV, tempMIntSets, tempMInt, tempMExt, tempMObjectTV, null, false, false, false, MinTVid, MaxTVid);
+            FuzzyConcept bottomf = fks.CreateSingleConcept(PoleTV, tempMIntSets, tempMInt, tempMObjectTV, tempOldTable, null, false, false, false, MinTVid, MaxTVid);
 
             bottomf.OID = -100;
 
@@ -1155,8 +1155,7 @@ namespace LANRERIA.Navigation.Manager
             {
 
                 // The loop stops one short of the array length because the final split entry is
-                // the tail of the last list, still ending in "-1", and it is not turned into a
-                // concept.
+                // the "-1" that closes the whole answer, and it is not turned into a concept.
                 for (int i = 0; i < extents.Length - 1; i++)
                 {
                     string sset = extents[i];
@@ -1299,8 +1298,8 @@ namespace LANRERIA.Navigation.Manager
                 concept.Hidden = verifid == 0;
 
                 // The engine returns each neighbour as an ID list closed by -1 and the lists are
-                // joined back to back, so splitting on ",-1," yields one entry per neighbour. The
-                // last list keeps its own trailing "-1" because no comma follows it.
+                // joined back to back, the whole closed by one more -1 ("1,2,-1,4,-1,-1"), so
+                // splitting on ",-1," yields one entry per neighbour and a last entry "-1".
                 string[] intsets = sucl.Split(new string[] { ",-1," }, StringSplitOptions.RemoveEmptyEntries);
                 string[] ints = sucv.Split(new string[] { ",-1," }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -1674,7 +1673,7 @@ namespace LANRERIA.Navigation.Manager
             if (!general)
             {
 
-                // As in the crisp case, the final split entry still carries the terminator and is
+                // As in the crisp case, the final split entry is the closing "-1" and is
                 // skipped. The four arrays are read by the same index, so the engine must return
                 // them with equal lengths.
                 for (int i = 0; i < extents.Length - 1; i++)

@@ -2527,12 +2527,12 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
                     {
                         note = new Multipl();
                         note.FirstDegreeId = (int)row[1];
-                        note.SecondDegreeId = (int)dataGridViewK.Columns[i].Tag;
+                        note.SecondDegreeId = (int)dataGridViewK.Columns[dtKonj.Columns[i].ColumnName].Tag;
                         // An empty product cell is saved as the value in the first truth-value
                         // column (column index 2, after Col01 and the hidden ColID), not skipped,
                         // so every pair of truth values always gets a Multipl entry. For 3 values
                         // this writes 3 x 3 = 9 entries.
-                        note.ResultDegreeId = (int)((row[i] == DBNull.Value) ? dataGridViewK.Columns[2].Tag : row[i]);
+                        note.ResultDegreeId = (int)((row[i] == DBNull.Value) ? dataGridViewK.Columns[dtKonj.Columns[2].ColumnName].Tag : row[i]);
                         m_SelectedLattice.Multiplications.Add(note);
                     }
             }
@@ -2546,11 +2546,11 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
                     {
                         note = new Res();
                         note.FirstDegreeId = (int)row[1];
-                        note.SecondDegreeId = (int)dataGridViewI.Columns[i].Tag;
+                        note.SecondDegreeId = (int)dataGridViewI.Columns[dtImpl.Columns[i].ColumnName].Tag;
                         // An empty residuum cell falls back to the first truth-value column's OID
                         // in the same way, so Ress always holds one entry per ordered pair of
                         // values.
-                        note.ResultDegreeId = (int)((row[i] == DBNull.Value) ? dataGridViewI.Columns[2].Tag : row[i]);
+                        note.ResultDegreeId = (int)((row[i] == DBNull.Value) ? dataGridViewI.Columns[dtImpl.Columns[2].ColumnName].Tag : row[i]);
                         m_SelectedLattice.Ress.Add(note);
                     }
             }
