@@ -1752,7 +1752,6 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
             column.Name = "Col01";
             column.HeaderText = "";
             column.ReadOnly = true;
-            // column.Selected = false; (a no-op outside a grid on .NET; Mono throws)
             column.Frozen = true;
             column.DataPropertyName = "Col01";
             column.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -1820,7 +1819,6 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
             column.Name = "Col01";
             column.HeaderText = "";
             column.ReadOnly = true;
-            // column.Selected = false; (a no-op outside a grid on .NET; Mono throws)
             column.Frozen = true;
             column.DataPropertyName = "Col01";
             column.SortMode = DataGridViewColumnSortMode.NotSortable;
