@@ -424,9 +424,9 @@ namespace LatticeNavigator.Tests
         /// <summary>
         /// Runs the entry point on its own STA thread while a WinForms timer closes whatever form
         /// is on top; returns the names of the forms it closed. Any exception, thrown or raised in
-        /// an event handler, fails the test.
+        /// an event handler, fails the test. A form that onTop handles (returns true) is left open.
         /// </summary>
-        private static List<string> OpenAndClose(Action entryPoint)
+        private static List<string> OpenAndClose(Action entryPoint, Func<Form, bool> onTop = null)
         {
             List<string> closed = new List<string>();
             Exception error = null;
@@ -443,7 +443,7 @@ namespace LatticeNavigator.Tests
                         Form top = Form.ActiveForm;
                         if (top == null || !top.Modal)
                             top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-                        if (top != null)
+                        if (top != null && (onTop == null || !onTop(top)))
                         {
                             // as a user would: the Cancel button (Esc) where the form has one
                             closed.Add(top.GetType().Name);
@@ -527,6 +527,25 @@ namespace LatticeNavigator.Tests
                 Assert.Contains(form, opened);
             Assert.Equal(2, opened.Count(f => f == "EfmResidualEditor"));
             Assert.Equal(2, opened.Count(f => f == "EfmNewObject"));
+        }
+
+        [Fact]
+        public void ScaleWizardKeepsTheChosenScaleType()
+        {
+            // Scales manager > new scale by the wizard: a String scale of three values, type Nominal
+            ScaleClass scale = null;
+            OpenAndClose(() => scale = EfmMVAWizard.CreateScaleForMVAWizzard(null, ScaleClass.coString, null, null, null,
+                new System.Collections.ArrayList { "Brno", "Olomouc", "Praha" }, "city"), top =>
+            {
+                if (!(top is EfmMVAWizard))
+                    return false;
+                ((ComboBox)top.Controls.Find("cmbScaleType", true)[0]).SelectedItem = EnumScaleType.Nominal;
+                ((Button)top.Controls.Find("btnNext", true)[0]).PerformClick();
+                return true;
+            });
+
+            Assert.Equal(EnumScaleType.Nominal, scale.ScaleType);
+            Assert.Equal(3, scale.ScaleAtributes.Count);
         }
 
         [Fact]

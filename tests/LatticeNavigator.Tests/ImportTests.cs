@@ -184,6 +184,25 @@ namespace LatticeNavigator.Tests
             Assert.Contains("Schema.ini", e.Message);
         }
 
+        [Fact]
+        public void ChangedSourceKeepsTheScalingOnlyWhenEveryOldColumnIsInTheNewOne()
+        {
+            // Context creation > Change data source of project (fmMain.4) asks to clear the scaling unless this holds
+            CSVDataProvider old = CsvProvider(TestData.NewFolder()), same = CsvProvider(TestData.NewFolder());
+            CSVDataProvider lacking = CsvProvider(TestData.NewFolder());
+            File.WriteAllText(Path.Combine(lacking.Settings.FilePath, "goods.csv"), "Name,Kind,Price\nApple,fruit,12\n");
+            foreach (CSVDataProvider provider in new[] { old, same, lacking })
+                provider.GetColumns();
+
+            Assert.True(old.ExistAllColumsInNew(same));
+            Assert.False(old.ExistAllColumsInNew(lacking));
+            // a wizard that kept the column mapping hands on a copy that has not read its columns
+            BaseDataProvider kept = same.Clone();
+            kept.ImportColumns[0].Alias = "Car";
+            Assert.True(old.ExistAllColumsInNew(kept));
+            Assert.Equal("Car", kept.ImportColumns[0].Alias);
+        }
+
         #region helpers
 
         /// <summary>A CSV provider as the wizard's file page sets it up; the file is written unless its folder is missing.</summary>

@@ -3200,7 +3200,7 @@ namespace LANRERIA.ScaleEditor
             // Every scale is built with the same steps: create the attributes and remember each
             // ScaleAtr, then create the values, then map relations through those ScaleAtr OIDs.
             // Attributes must therefore exist before any relation refers to them.
-            EnumScaleType enumScaleType = ScaleClass.ConvertScaleType(cmbDataTypScale.SelectedValue.ToString());
+            EnumScaleType enumScaleType = ScaleClass.ConvertScaleType(cmbScaleType.SelectedValue.ToString());
             
             m_Typ = cmbDataTypScale.SelectedItem.ToString();
             if (m_Typ == ScaleClass.coString)

@@ -879,6 +879,9 @@ namespace LatticeNavigator.Forms
             cbSada.DataSource = Enum.GetNames(typeof(CSVCharacterSetEnum));
             cbFormat.DataSource = Enum.GetNames(typeof(CSVFormatEnum));
             cbDateFormat.DataSource = CSVSettings.GetDateTimeEnumNames();
+            // Binding the lists selects their first items: a provider handed in is shown again.
+            if (m_Provider != null)
+                UpdatePageFile();
             daeWizzard.ProgressVisible = false;
 
             // Under Mono this fixed dialog's client area is scaled about 19px shorter than the

@@ -621,8 +621,11 @@ namespace LANRERIA.DataExtractor.DataProviders
             {
                 // An empty column list on the other provider is first filled by calling GetColumns
                 // on it. This call can throw NotImplementedException from the base class, and the
-                // catch below turns that into true.
-                if (dataProvider.Columns.Rows.Count == 0)
+                // catch below turns that into false. A provider that has not read them (a wizard
+                // that kept the column mapping) is read through a clone, which leaves its mapping.
+                if (dataProvider.Columns == null)
+                    dataProvider = dataProvider.Clone();
+                if (dataProvider.Columns == null || dataProvider.Columns.Rows.Count == 0)
                 {
                     dataProvider.GetColumns();
                 }
@@ -644,20 +647,19 @@ namespace LANRERIA.DataExtractor.DataProviders
                             }
                         }
                     }
-                    // True means at least one column name of this provider has no exact,
-                    // case-sensitive match in the other provider. The method also returns true
-                    // when the other provider has fewer columns, and when any step throws. False
-                    // means every column was found.
-                    result = count != this.Columns.Rows.Count;
+                    // True means every column name of this provider has an exact, case-sensitive
+                    // match in the other provider. The method returns false when the other
+                    // provider has fewer columns, and when any step throws.
+                    result = count == this.Columns.Rows.Count;
                 }
                 else
                 {
-                    result = true;
+                    result = false;
                 }
             }
             catch
             {
-                result = true;
+                result = false;
             }
 
 
