@@ -130,7 +130,7 @@ namespace LatticeNavigator.Tests
         /// <summary>
         /// Imported data as the CSV provider gives it: the row identifier first, then the columns.
         /// </summary>
-        private static DataTable People()
+        internal static DataTable People()
         {
             DataTable table = new DataTable("ImportedData");
             table.Columns.Add("LANRERIA_PK_RID", typeof(long));
@@ -149,7 +149,7 @@ namespace LatticeNavigator.Tests
         /// The scale the wizard makes for an Integer attribute with three bivalent characteristics
         /// and limits 20, 21, 40, 41.
         /// </summary>
-        private static Scale AgeGroups()
+        internal static Scale AgeGroups()
         {
             Scale scale = new Scale(-1, "AgeGroups", Scale.coLong, EnumScaleType.User);
             Relate(scale, Interval(scale, long.MinValue, 20), Atribute(scale, "young"), null);
@@ -210,7 +210,7 @@ namespace LatticeNavigator.Tests
         /// <summary>
         /// The Age column scaled as EfmScaleAssignment leaves it.
         /// </summary>
-        private static ContextExtractorManager Extractor(Scale scale, bool fuzzy, TruthValuesGroup group)
+        internal static ContextExtractorManager Extractor(Scale scale, bool fuzzy, TruthValuesGroup group)
         {
             ContextDataColumn column = new ContextDataColumn();
             column.ColumnName = "Age";

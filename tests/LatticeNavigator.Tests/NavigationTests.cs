@@ -4,12 +4,14 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using LANRERIA.ContextClasses;
 using LANRERIA.Navigation.BaseClass;
 using Manager = LANRERIA.Navigation.Manager.NavigationManager;
 using LANRERIA.ResidualLatticeNS;
 using LANRERIA.ResidualLatticeNS.Operations;
+using NavigationVisualizer.Forms;
 using Xunit;
 
 namespace LatticeNavigator.Tests
@@ -218,6 +220,30 @@ namespace LatticeNavigator.Tests
             concepts.Sort(StringComparer.Ordinal);
             Assert.Equal(new[] { " / 1 2 3 4", "o1 o2 o3 o4 o5 / ", "o1 o2 o4 / 1", "o1 o3 o4 / 2", "o1 o4 / 1 2",
                 "o2 o3 o4 / 3", "o2 o4 / 1 3", "o3 o4 / 2 3", "o4 / 1 2 3", "o5 / 4" }, concepts);
+        }
+
+        [Fact]
+        public void UserPropertyIsComputedOverTheObjectsOfTheSelectedConcept()
+        {
+            // Context creation > User defined concept info: AvgAge, the average of the Age column
+            // of the imported data the context is made from, keyed by row id as the CSV provider's
+            DataTable data = ContextCreationTests.People();
+            data.PrimaryKey = new[] { data.Columns[0] };
+            ConceptExtendedInfo avgAge = new ConceptExtendedInfo { Name = "AvgAge", ExpressionString = "[Age]", ForAllFunction = GlobalFunctionEnum.FnAVG, Active = true };
+            Manager nm = new Manager(false);
+            Assert.True(nm.InicializeNavigation(ContextCreationTests.Extractor(ContextCreationTests.AgeGroups(), false, null).CreateContext(data, "Name", null), null));
+            nm.NavigateToConcept(nm.TopConcept);
+            nm.NavigateToConcept(nm.Succestors.Find(c => Show(c) == "Boris Cyril Gita / middle"));
+
+            // Show user properties: the dialog computes the values as it is shown and leaves them
+            // in the project's list; it is closed once the program is idle
+            EventHandler close = (s, e) => Application.OpenForms.OfType<EfmExtendedProperties>().ToList().ForEach(f => f.Close());
+            Application.Idle += close;
+            try { EfmExtendedProperties.ShowExtendedProperties(null, nm.SelectedConcept, data, null, new List<ConceptExtendedInfo> { avgAge }); }
+            finally { Application.Idle -= close; }
+
+            // Boris 22, Cyril 35, Gita 30
+            Assert.Equal(29.0, avgAge.Value);
         }
 
         [Fact]

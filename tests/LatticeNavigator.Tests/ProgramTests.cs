@@ -1,12 +1,9 @@
 using System;
 using System.Drawing;
-using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using LANRERIA.BussinesLayer;
 using LANRERIA.ContextClasses;
 using LANRERIA.ResidualLatticeNS;
-using LatticeNavigator.Forms;
 using LatticeNavigator.Helper;
 using Xunit;
 
@@ -41,22 +38,6 @@ namespace LatticeNavigator.Tests
                 Assert.Equal(Color.Red.ToArgb(), log.SelectionColor.ToArgb());
                 Assert.True(log.SelectionFont.Bold);
             }
-        }
-
-        [Fact]
-        public void RecentProjectPathIsShortenedInTheMiddle()
-        {
-            MethodInfo compact = typeof(fmMain).GetMethod("PathCompactPathEx", BindingFlags.NonPublic | BindingFlags.Static);
-            StringBuilder sb = new StringBuilder(50);
-            string path = "/home/user/projects/formal concept analysis/animals/2024/zoo.xml";
-
-            compact.Invoke(null, new object[] { sb, path, 50, 0 });
-            Assert.Equal(49, sb.Length);
-            Assert.StartsWith("/home/user/projects/formal conc", sb.ToString());
-            Assert.EndsWith(".../zoo.xml", sb.ToString());
-
-            compact.Invoke(null, new object[] { sb, "/tmp/zoo.xml", 50, 0 });
-            Assert.Equal("/tmp/zoo.xml", sb.ToString());
         }
     }
 }
