@@ -426,7 +426,7 @@ namespace LatticeNavigator.Tests
         /// is on top; returns the names of the forms it closed. Any exception, thrown or raised in
         /// an event handler, fails the test. A form that onTop handles (returns true) is left open.
         /// </summary>
-        private static List<string> OpenAndClose(Action entryPoint, Func<Form, bool> onTop = null)
+        internal static List<string> OpenAndClose(Action entryPoint, Func<Form, bool> onTop = null)
         {
             List<string> closed = new List<string>();
             Exception error = null;

@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Forms;
 using System.Xml;
 using LANRERIA.ContextClasses;
 using LANRERIA.Navigation.BaseClass;
@@ -236,11 +235,9 @@ namespace LatticeNavigator.Tests
             nm.NavigateToConcept(nm.Succestors.Find(c => Show(c) == "Boris Cyril Gita / middle"));
 
             // Show user properties: the dialog computes the values as it is shown and leaves them
-            // in the project's list; it is closed once the program is idle
-            EventHandler close = (s, e) => Application.OpenForms.OfType<EfmExtendedProperties>().ToList().ForEach(f => f.Close());
-            Application.Idle += close;
-            try { EfmExtendedProperties.ShowExtendedProperties(null, nm.SelectedConcept, data, null, new List<ConceptExtendedInfo> { avgAge }); }
-            finally { Application.Idle -= close; }
+            // in the project's list
+            Assert.Contains("EfmExtendedProperties", EditorRulesTests.OpenAndClose(() =>
+                EfmExtendedProperties.ShowExtendedProperties(null, nm.SelectedConcept, data, null, new List<ConceptExtendedInfo> { avgAge })));
 
             // Boris 22, Cyril 35, Gita 30
             Assert.Equal(29.0, avgAge.Value);
