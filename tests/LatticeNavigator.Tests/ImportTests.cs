@@ -196,10 +196,21 @@ namespace LatticeNavigator.Tests
 
             Assert.True(old.ExistAllColumsInNew(same));
             Assert.False(old.ExistAllColumsInNew(lacking));
-            // a wizard that kept the column mapping hands on a copy that has not read its columns
+            // Open data source wizzard on the project's source (a clone, as GetDataSource hands it),
+            // the column mapping kept, Next to Finish: the provider becomes the project's and is compared later
             BaseDataProvider kept = same.Clone();
             kept.ImportColumns[0].Alias = "Car";
+            List<string> closed = EditorRulesTests.OpenAndClose(() => LatticeNavigator.Forms.fmDEAWizzard.ShowWizzard(null, ref kept), top =>
+            {
+                if (!(top is LatticeNavigator.Forms.fmDEAWizzard))
+                    return false;
+                ((System.Windows.Forms.Button)top.Controls.Find("btnNext", true)[0]).PerformClick();
+                return true;
+            });
+            Assert.Empty(closed);
             Assert.True(old.ExistAllColumsInNew(kept));
+            Assert.True(kept.ExistAllColumsInNew(same));
+            Assert.False(kept.ExistAllColumsInNew(lacking));
             Assert.Equal("Car", kept.ImportColumns[0].Alias);
         }
 

@@ -291,6 +291,8 @@ namespace LatticeNavigator.Forms
                             // kept when moving forward again.
                             if (m_Provider.ImportColumns.Count == 0)
                                 m_Provider.GetColumns();
+                            else
+                                ReadSourceColumns();
 
                             // This second check runs with column validation on, after the columns
                             // have been loaded.
@@ -357,6 +359,8 @@ namespace LatticeNavigator.Forms
 
                         if( !e.Cancel )
                         {
+                            if (!columnsRead)
+                                ReadSourceColumns();
                             if( m_Provider.ImportColumns.Count > 0 )
                             {
                                 // For a table source the string sizes are left alone. They are
@@ -665,6 +669,16 @@ namespace LatticeNavigator.Forms
         #endregion
 
         #region - UpdateLocalDataProvider -
+
+        /// <summary> A kept column mapping is not read again, so the source's own column list (that a
+        /// later change of the source is compared with) is read through a clone, leaving the mapping.
+        /// </summary>
+        private void ReadSourceColumns()
+        {
+            BaseDataProvider copy = m_Provider.Clone();
+            copy.GetColumns();
+            m_Provider.Columns = copy.Columns;
+        }
 
         private void UpdateLocalDataProvider()
         {

@@ -621,8 +621,9 @@ namespace LANRERIA.DataExtractor.DataProviders
             {
                 // An empty column list on the other provider is first filled by calling GetColumns
                 // on it. This call can throw NotImplementedException from the base class, and the
-                // catch below turns that into false. A provider that has not read them (a wizard
-                // that kept the column mapping) is read through a clone, which leaves its mapping.
+                // catch below turns that into false. GetColumns fills the list for a table source
+                // only, so a provider without one (a query source) is read through a clone, which
+                // leaves its mapping.
                 if (dataProvider.Columns == null)
                     dataProvider = dataProvider.Clone();
                 if (dataProvider.Columns == null || dataProvider.Columns.Rows.Count == 0)
