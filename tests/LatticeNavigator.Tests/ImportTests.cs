@@ -196,6 +196,15 @@ namespace LatticeNavigator.Tests
 
             Assert.True(old.ExistAllColumsInNew(same));
             Assert.False(old.ExistAllColumsInNew(lacking));
+            // A query source (SQL query as the source type) compares by the columns of its sample
+            BaseDataProvider query = same.Clone(), narrow = same.Clone();
+            query.SetSource("SELECT * FROM goods#csv", false);
+            narrow.SetSource("SELECT Name, Kind FROM goods#csv", false);
+            query.GetColumns();
+            Assert.True(query.ExistAllColumsInNew(same.Clone()));
+            Assert.True(query.ExistAllColumsInNew(query.Clone()));
+            Assert.False(query.ExistAllColumsInNew(narrow));
+            Assert.False(query.ExistAllColumsInNew(lacking));
             // Open data source wizzard on the project's source (a clone, as GetDataSource hands it),
             // the column mapping kept, Next to Finish: the provider becomes the project's and is compared later
             BaseDataProvider kept = same.Clone();

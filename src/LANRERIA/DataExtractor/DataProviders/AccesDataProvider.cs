@@ -148,6 +148,7 @@ namespace LANRERIA.DataExtractor.DataProviders
                m_Connection.Close();
             }
 
+            SetColumnsFromSample(dtf);
             // If the query returns no rows, no columns are produced even though the query has a
             // shape.
             if (dtf.Rows.Count > 0)

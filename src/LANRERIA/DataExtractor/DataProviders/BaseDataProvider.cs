@@ -612,6 +612,18 @@ namespace LANRERIA.DataExtractor.DataProviders
         }
 
         /// <summary>
+        /// Leaves the columns of a query's sample in Columns, one COLUMN_NAME row each, as the
+        /// schema lists a table's columns, so that a change of source compares a query by names too.
+        /// </summary>
+        protected void SetColumnsFromSample(DataTable sample)
+        {
+            Columns = new DataTable("Columns");
+            Columns.Columns.Add("COLUMN_NAME", typeof(string));
+            foreach (DataColumn column in sample.Columns)
+                Columns.Rows.Add(column.ColumnName);
+        }
+
+        /// <summary>
         /// Kontroluje, jestli existují všechny sloupce v novém providerovi
         /// </summary>
         public bool ExistAllColumsInNew(BaseDataProvider dataProvider)
@@ -621,9 +633,8 @@ namespace LANRERIA.DataExtractor.DataProviders
             {
                 // An empty column list on the other provider is first filled by calling GetColumns
                 // on it. This call can throw NotImplementedException from the base class, and the
-                // catch below turns that into false. GetColumns fills the list for a table source
-                // only, so a provider without one (a query source) is read through a clone, which
-                // leaves its mapping.
+                // catch below turns that into false. A provider without a list is read through a
+                // clone, because GetColumns rebuilds ImportColumns and would lose its mapping.
                 if (dataProvider.Columns == null)
                     dataProvider = dataProvider.Clone();
                 if (dataProvider.Columns == null || dataProvider.Columns.Rows.Count == 0)

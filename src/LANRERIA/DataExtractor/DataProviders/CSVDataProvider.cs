@@ -414,6 +414,7 @@ namespace LANRERIA.DataExtractor.DataProviders
   				}
 				finally { m_Connection.Close(); }
 
+				SetColumnsFromSample(t);
 				// When the query returns no rows, no columns are added and the returned list is
 				// empty, even if the query has columns.
 				if (t.Rows.Count > 0)

@@ -373,6 +373,7 @@ namespace LANRERIA.DataExtractor.DataProviders
                     m_Connection.Close();
                 }
 
+                SetColumnsFromSample(result);
                 // When the query returns no rows, no columns are produced, even though the reader
                 // did describe them.
                 if(result.Rows.Count > 0)

@@ -212,6 +212,7 @@ namespace LANRERIA.DataExtractor.DataProviders
                     this.m_Connection.Close();
                 }
 
+                SetColumnsFromSample(tab);
                 if (tab.Rows.Count > 0)
                 {
                     foreach (DataColumn dc in tab.Columns)
