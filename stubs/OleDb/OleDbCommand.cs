@@ -88,7 +88,8 @@ namespace System.Data.OleDb
             public Tok(K kind, string text) { Kind = kind; Text = text; }
         }
 
-        public static string Translate(string sql, bool sqlServer)
+        /// <param name="files">the folder's files for a text source, whose unbracketed name.ext stands for that file (as in Jet); else null</param>
+        public static string Translate(string sql, bool sqlServer, List<string> files)
         {
             List<Tok> toks = Tokenize(sql);
             for (int i = 0; i < toks.Count; i++)
@@ -114,6 +115,12 @@ namespace System.Data.OleDb
                         continue;
                     }
                     if (t.Text.IndexOf('#') > 0) toks[i] = new Tok(K.Bracket, "[" + t.Text + "]");
+                    if (files != null && dotFollows && i + 2 < toks.Count && toks[i + 2].Kind == K.Word
+                        && files.Exists(f => f.Equals(t.Text + "." + toks[i + 2].Text, StringComparison.OrdinalIgnoreCase)))
+                    {
+                        toks[i] = new Tok(K.Bracket, "[" + t.Text + "." + toks[i + 2].Text + "]");
+                        toks.RemoveRange(i + 1, 2);
+                    }
                     if (sqlServer && Is(t, "max") && i >= 2 && toks[i - 1].Text == "(" && i + 1 < toks.Count && toks[i + 1].Text == ")"
                         && toks[i - 2].Kind == K.Word && (toks[i - 2].Text.EndsWith("char", StringComparison.OrdinalIgnoreCase)
                                                           || toks[i - 2].Text.EndsWith("binary", StringComparison.OrdinalIgnoreCase)))

@@ -293,12 +293,13 @@ namespace System.Data.OleDb
         /// <summary>Loads the text files a statement names (text source) and rewrites it for SQLite.</summary>
         internal string PrepareSql(string sql)
         {
-            if (Kind == SourceKind.Text)
-                foreach (string f in JetText.Files(m_Source))
+            List<string> files = Kind == SourceKind.Text ? JetText.Files(m_Source) : null;
+            if (files != null)
+                foreach (string f in files)
                     if (sql.IndexOf(f, StringComparison.OrdinalIgnoreCase) >= 0
                         || sql.IndexOf(JetText.TableName(f), StringComparison.OrdinalIgnoreCase) >= 0)
                         EnsureTextTable(f);
-            return JetSql.Translate(sql, Kind == SourceKind.SqlServer);
+            return JetSql.Translate(sql, Kind == SourceKind.SqlServer, files);
         }
 
         string EnsureTextTable(string fileName)
