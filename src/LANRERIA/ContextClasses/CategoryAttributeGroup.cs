@@ -61,13 +61,14 @@ namespace LANRERIA.ContextClasses
             return schema;
         }
         /// <summary>
-        /// Reads only the CatAttributes list and skips one node first with Read; GroupName and
-        /// GroupID written by WriteXml are not read back here, so they stay at their defaults after
-        /// a round trip.
+        /// Reads GroupName, GroupID and then the CatAttributes list, after skipping one node first
+        /// with Read.
         /// </summary>
         public void ReadXml(XmlReader reader)
         {
             reader.Read();
+            m_GroupName = reader.ReadElementString("GroupName");
+            m_GroupID = XmlConvert.ToInt32(reader.ReadElementString("GroupID"));
             reader.ReadStartElement("CatAttributes");
             // Each item is key then value in that order; a key already present makes Add fail, and
             // an empty CatAttributes list ends the loop at once on its end element.
