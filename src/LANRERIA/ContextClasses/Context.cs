@@ -215,13 +215,13 @@ namespace LANRERIA.ContextClasses
         }
 
         /// <summary>
-        /// The map keys spell AtributeID while GetTableRelations names its column AttributeID.
+        /// Each column of GetTableRelations keeps its own name.
         /// </summary>
         public Hashtable GetMapRelations()
         {
             Hashtable ret = new Hashtable();
             ret.Add("ID", "ID");
-            ret.Add("AtributeID", "AtributeID");
+            ret.Add("AttributeID", "AttributeID");
             ret.Add("ObjectID", "ObjectID");
             ret.Add("TruthValueID", "TruthValueID");
             return ret;
@@ -406,6 +406,7 @@ namespace LANRERIA.ContextClasses
 
             aChildNodes = aMainNode.SelectSingleNode("Attribs");
             ContextAtribut aCAtribute = null;
+            Dictionary<long, ContextAtribut> aAttrMap = new Dictionary<long, ContextAtribut>();
             aObjName = string.Empty;
             if (aChildNodes != null)
                 foreach (XmlNode aChildNode in aChildNodes.ChildNodes)
@@ -418,10 +419,10 @@ namespace LANRERIA.ContextClasses
                     else
                         aObjName = String.Format("Attribute_{0}", Int32.Parse(aChildNode.Attributes["id"].Value));
                     aCAtribute.AtributeName = aObjName;
-                    // A duplicate attribute name keeps the first attribute and drops this one, so
-                    // relations referring to the dropped id do not match any column in the table
-                    // methods.
+                    // A duplicate attribute name keeps the first attribute and drops this one;
+                    // relations referring to the dropped id are redirected to the kept attribute.
                     aContext.AddContextAtribut(ref aCAtribute);
+                    aAttrMap[Int32.Parse(aChildNode.Attributes["id"].Value)] = aCAtribute;
                 }
 
             aChildNodes = aMainNode.SelectSingleNode("Rels");
@@ -434,6 +435,9 @@ namespace LANRERIA.ContextClasses
                     // renumbered 1, 2, 3 in file order.
                     aCRelation = aContext.NewContextRelation();
                     aCRelation.AtributeID = Int32.Parse(aChildNode.Attributes["attribId"].Value);
+                    ContextAtribut aKeptAttr;
+                    if (aAttrMap.TryGetValue(Int32.Parse(aChildNode.Attributes["attribId"].Value), out aKeptAttr))
+                        aCRelation.AtributeID = aKeptAttr.AID;
                     aCRelation.ObjectID = Int32.Parse(aChildNode.Attributes["objectId"].Value);
                     // degreeId is read only when a truth value group is present; without one every
                     // relation gets -1.
