@@ -131,9 +131,8 @@ namespace LANRERIA.DataExtractor
                 }
                 reader.Close();
 
-                // On an empty table MIN and MAX come back as DBNull; Convert.ToDateTime(DBNull)
-                // throws InvalidCastException here.
-                if (columnType == typeof(DateTime))
+                // On an empty table MIN and MAX come back as DBNull; they are then left as DBNull.
+                if (columnType == typeof(DateTime) && !(min is DBNull) && !(max is DBNull))
                 {
                     min = Convert.ToDateTime(min).Date;
                     max = Convert.ToDateTime(max).Date;
@@ -367,9 +366,9 @@ namespace LANRERIA.DataExtractor
             try
             {
                 //smazání staré tabulky
-                SqlCommand oComm = new SqlCommand("DROP TABLE [WORKDATA]", MainDataset.Connection);
-                // DROP TABLE fails when [WORKDATA] does not exist, so the very first run on a
-                // database ends here with an exception.
+                SqlCommand oComm = new SqlCommand("IF OBJECT_ID('WORKDATA', 'U') IS NOT NULL DROP TABLE [WORKDATA]", MainDataset.Connection);
+                // The drop runs only when [WORKDATA] exists, so the very first run on a
+                // database goes on to create it.
                 try
                 {
                     oComm.ExecuteNonQuery();
@@ -424,7 +423,7 @@ namespace LANRERIA.DataExtractor
             try
             {
                 //smazání staré tabulky
-                SqlCommand oComm = new SqlCommand("DROP TABLE [WORKDATA]", MainDataset.Connection);
+                SqlCommand oComm = new SqlCommand("IF OBJECT_ID('WORKDATA', 'U') IS NOT NULL DROP TABLE [WORKDATA]", MainDataset.Connection);
                 try
                 {
                     oComm.ExecuteNonQuery();
