@@ -447,7 +447,7 @@ namespace LANRERIA.DataExtractor.DataProviders
                 case (System.Data.OleDb.OleDbType.UnsignedInt): return typeof(UInt32);
                 case (System.Data.OleDb.OleDbType.UnsignedSmallInt): return typeof(UInt16);
                 case (System.Data.OleDb.OleDbType.UnsignedTinyInt): return typeof(byte);
-                case (System.Data.OleDb.OleDbType.VarBinary): return typeof(byte);
+                case (System.Data.OleDb.OleDbType.VarBinary): return typeof(byte[]);
                 case (System.Data.OleDb.OleDbType.VarChar): return typeof(string);
                 case (System.Data.OleDb.OleDbType.Variant): throw new Exception("Neznámý typ " + sbType);
                 case (System.Data.OleDb.OleDbType.VarNumeric): return typeof(decimal);
@@ -600,6 +600,7 @@ namespace LANRERIA.DataExtractor.DataProviders
         }
 
 
+        [XmlIgnore]
         public ImportDataColumn ImportDataColumn
         {
             get
