@@ -983,16 +983,17 @@ namespace LANRERIA.DataExtractor.DataProviders
             // finally block restores it even when the schema call fails. The connection string is
             // rebuilt on the next Connection() call.
             m_DatabaseName = "Master";
-            Connection().Open();
 
             DataTable dtd = null;
             try
             {
+                Connection().Open();
                 dtd = m_Connection.GetSchema("Catalogs");
             }
             finally
             {
-                m_Connection.Close();
+                if(m_Connection != null)
+                    m_Connection.Close();
                 m_DatabaseName = oldDatabaseName;
             }
 
