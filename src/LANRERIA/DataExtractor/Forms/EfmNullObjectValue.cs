@@ -118,7 +118,7 @@ namespace LANRERIA.DataExtractor.Forms
                 edNumber.Minimum = Int64.MinValue;
                 edNumber.Maximum = Int64.MaxValue;
                 if (m_Value != null)
-                    edNumber.Value = Convert.ToInt32(m_Value);
+                    edNumber.Value = Convert.ToInt64(m_Value);
             }
             else if (m_Typ == typeof(DateTime).Name)
             {
