@@ -218,6 +218,7 @@ namespace LANRERIA.DataStorage
                 Connection.Open();
             }
 
+            m_Command.CommandType = CommandType.Text;
             m_Command.CommandText = String.Format("INSERT INTO {0} ({1}) VALUES ({2})", table, column, value);
             m_Command.ExecuteNonQuery();
         }
@@ -228,6 +229,7 @@ namespace LANRERIA.DataStorage
             {
                 Connection.Open();
             }
+            m_Command.CommandType = CommandType.Text;
             m_Command.CommandText = String.Format("INSERT INTO {0} VALUES ({1}, {2}, {3})", table, valueO, valueA, valueT);
             m_Command.ExecuteNonQuery();
         }
@@ -247,6 +249,7 @@ namespace LANRERIA.DataStorage
                 Connection.Open();
             }
 
+            m_Command.CommandType = CommandType.Text;
             m_Command.CommandText = String.Format("INSERT INTO {0} ({1}) VALUES (?)", table, column);
             m_Command.Prepare();
         }
@@ -357,6 +360,7 @@ namespace LANRERIA.DataStorage
                 Connection.Open();
             }
 
+            m_Command.CommandType = CommandType.Text;
             m_Command.CommandText = String.Format("INSERT INTO {0} VALUES (?, ?, ?)", table);
             m_Command.Prepare();
         }
@@ -426,23 +430,44 @@ namespace LANRERIA.DataStorage
         /// <param name="col">sloupec pro který se má vrátit typ</param>
         private string GetInsertType(DataTable data, DataColumn col)
         {
-            // Every string column becomes NVarChar(255). The string test runs first, so a string
-            // LANRERIA_PK_RID column gets no primary key; only a non-string LANRERIA_PK_RID is marked
-            // PRIMARY KEY.
+            // Every string column becomes NVarChar of at least 255, widened to its longest value. The
+            // string test runs first, so a string LANRERIA_PK_RID column gets no primary key; only a
+            // non-string LANRERIA_PK_RID is marked PRIMARY KEY.
             int size = 255;
 
             if (col.DataType == typeof(string))
             {
+                foreach (DataRow dr in data.Rows)
+                    if (dr[col] is string && (dr[col] as string).Length > size)
+                        size = (dr[col] as string).Length;
                 return String.Format("{0}({1})", TranslateType(col.DataType).ToString(), size);
             }
             else if (col.ColumnName == "LANRERIA_PK_RID")
             {
-                return String.Format("{0} PRIMARY KEY", TranslateType(col.DataType).ToString());
+                return String.Format("{0} PRIMARY KEY", GetTypeText(data, col));
             }
             else
             {
-                return String.Format("{0}", TranslateType(col.DataType).ToString());
+                return String.Format("{0}", GetTypeText(data, col));
             }
+        }
+
+        private string GetTypeText(DataTable data, DataColumn col)
+        {
+            if (col.DataType != typeof(decimal))
+                return TranslateType(col.DataType).ToString();
+
+            int scale = 0, intDigits = 1;
+            foreach (DataRow dr in data.Rows)
+            {
+                if (dr[col] is decimal)
+                {
+                    decimal d = (decimal)dr[col];
+                    scale = Math.Max(scale, (decimal.GetBits(d)[3] >> 16) & 0xFF);
+                    intDigits = Math.Max(intDigits, Math.Truncate(Math.Abs(d)).ToString("0").Length);
+                }
+            }
+            return String.Format("{0}({1}, {2})", TranslateType(col.DataType).ToString(), intDigits + scale, scale);
         }
 
         /// <summary>
