@@ -103,9 +103,8 @@ namespace LANRERIA.MVAController
          {
             int indexOld = m_ManyValuedAtributes.IndexOf( oldMVAtribute );
 
-            // When the old attribute is missing (-1) or is the first item (0), the new one is
-            // appended at the end.
-            if (indexOld <= 0)
+            // When the old attribute is missing (-1), the new one is appended at the end.
+            if (indexOld < 0)
             {
                this.AddMVAtribute( insertMVAtribute );
             }
