@@ -370,20 +370,24 @@ namespace LANRERIA.MVAController.Scale
             int groupSize = tvGroup.ValuesCount;
             TruthValue oldTV = null;
             TruthValue newTV = null;
+            bool[] switched = new bool[this.Relations.Count];
             // Old and new values are paired by index, so the group must list its values in the
             // same order as this scale.
             for (int i = 0; i < groupSize; i++)
             {
                 oldTV = this.TruthValues[i];
                 newTV = tvGroup.TruthValues[i];
+                int r = 0;
                 foreach(ScaleRelation rel in this.Relations)
                 {
-                    if (rel.TruthValue.Equals(oldTV))
+                    if (!switched[r] && rel.TruthValue.Equals(oldTV))
                     {
                         // The OID is copied too, so that saving writes the new value's ID.
                         rel.TruthValue = newTV;
                         rel.TruthValueOID = newTV.TruthValueOID;
+                        switched[r] = true;
                     }
+                    r++;
                 }
             }
             // The list is replaced only after every relation has been switched, because the old
