@@ -12,9 +12,12 @@ namespace LANRERIA.MVAController.Scale
 {
     /// <summary>
     /// Every concrete value type stored in ScaleValues must be listed here, or XML serialization
-    /// fails for it; short and string interval values created by CreateNewScaleValue have no entry.
+    /// fails for it.
     /// </summary>
     [XmlInclude(typeof(SingleScaleValue<DateTime>))]
+    [XmlInclude(typeof(IntervalScaleValue<string>))]
+    [XmlInclude(typeof(SingleScaleValue<short>))]
+    [XmlInclude(typeof(IntervalScaleValue<short>))]
     [XmlInclude(typeof(SingleScaleValue<double>))]
     [XmlInclude(typeof(IntervalScaleValue<DateTime>))]
     [XmlInclude(typeof(SingleScaleValue<bool>))]
@@ -313,16 +316,16 @@ namespace LANRERIA.MVAController.Scale
                     hodnota = DateTime.MinValue;
                 }
             }
-            // Same logical type: values are read as SingleScaleValue<T> or IntervalScaleValue<T>,
-            // so a scale of Integer values stored as int does not match when T is long, and the
-            // cast in the else branch yields null.
+            // Same logical type: values are read as SingleScaleValue<T> or IntervalScaleValue<T>;
+            // values stored as another type of the same kind, such as int when T is long, are
+            // compared through MatchValue.
             if (ConvertNetType(typeof(T).Name) == this.ValueType)
             {
                 Boolean equal = false;
                 //hleda v relacich
                 foreach (ScaleValue val in this.m_ScaleValues)
                 {
-                    // Every value that is not a SingleScaleValue<T> is treated as an interval; the
+                    // Values of another stored type are compared through MatchValue; the
                     // results of all matching values are gathered, so overlapping intervals add
                     // the same attribute more than once.
                     if(val is SingleScaleValue<T>)
@@ -337,7 +340,7 @@ namespace LANRERIA.MVAController.Scale
                             }
                         }
                     }
-                    else//interval
+                    else if (val is IntervalScaleValue<T>)
                     {
                         IntervalScaleValue<T> isv = val as IntervalScaleValue<T>;
                         equal = ValueInsideInterval(isv.ValueFrom, isv.ValueTo, hodnota);
@@ -347,6 +350,13 @@ namespace LANRERIA.MVAController.Scale
                             {
                                 relations.Add(rel);
                             }
+                        }
+                    }
+                    else if (MatchValue(val, hodnota))
+                    {
+                        foreach (ScaleRelation rel in val.ScaleRelations)
+                        {
+                            relations.Add(rel);
                         }
                     }
                 }
@@ -416,7 +426,7 @@ namespace LANRERIA.MVAController.Scale
                                 }
                             }
                         }
-                        else//interval
+                        else if (val is IntervalScaleValue<long>)
                         {
                             intervalNumInt = val as IntervalScaleValue<long>;
                             equal = ValueInsideInterval(intervalNumInt.ValueFrom, intervalNumInt.ValueTo, hodnota);
@@ -428,10 +438,36 @@ namespace LANRERIA.MVAController.Scale
                                 }
                             }
                         }
+                        else if (MatchValue(val, hodnota))
+                        {
+                            foreach (ScaleRelation rel in val.ScaleRelations)
+                            {
+                                relations.Add(rel);
+                            }
+                        }
                     }
                 }
             }
             return relations;
+        }
+
+        /// <summary>
+        /// Compares a value of any stored type whose kind matches the input's kind; others give false.
+        /// </summary>
+        private Boolean MatchValue(ScaleValue val, object hodnota)
+        {
+            Type valType = val.GetType();
+            Type[] args = valType.GetGenericArguments();
+            if (args.Length != 1 || ConvertNetType(args[0].Name) != ConvertNetType(hodnota.GetType().Name))
+            {
+                return false;
+            }
+            if (valType.GetGenericTypeDefinition() == typeof(SingleScaleValue<>))
+            {
+                return EqualValues(valType.GetProperty("Value").GetValue(val, null), hodnota);
+            }
+            return ValueInsideInterval(valType.GetProperty("ValueFrom").GetValue(val, null),
+                valType.GetProperty("ValueTo").GetValue(val, null), hodnota);
         }
 
         /// <summary>
