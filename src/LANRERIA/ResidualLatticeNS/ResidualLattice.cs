@@ -457,8 +457,8 @@ namespace LANRERIA.ResidualLatticeNS
             _settings.OmitXmlDeclaration = true;
             using (XmlWriter _xmlWriter = XmlWriter.Create(res, _settings))
             {
-                // hasTruths is computed but the writes below read m_AssignedTruthValues directly,
-                // so a null group throws here.
+                // hasTruths guards the writes below that read m_AssignedTruthValues, so a null
+                // group writes no degrees.
                 bool hasTruths = this.m_AssignedTruthValues != null && m_AssignedTruthValues.ValuesCount > 0;
                 _xmlWriter.WriteStartDocument();
                 // The declaration is written raw because OmitXmlDeclaration suppresses the one
@@ -471,7 +471,7 @@ namespace LANRERIA.ResidualLatticeNS
                 _xmlWriter.WriteStartElement("TruthDegrees");
 
                 _xmlWriter.WriteAttributeString("name", this.Name);
-                _xmlWriter.WriteAttributeString("count", XmlConvert.ToString(m_AssignedTruthValues.ValuesCount));
+                _xmlWriter.WriteAttributeString("count", XmlConvert.ToString(hasTruths ? m_AssignedTruthValues.ValuesCount : 0));
                 // Operation types are stored as one letter: L, G or U. CreateFromXML reads any
                 // value other than L or G as User.
                 string _ops = this.m_OperationType == ResidualOperationTypeEnum.Łukasiewicz ? "L" :
@@ -479,9 +479,10 @@ namespace LANRERIA.ResidualLatticeNS
                 _xmlWriter.WriteAttributeString("ops", _ops);
      
                 _xmlWriter.WriteElementString("Comment", this.m_Comment);
-                _xmlWriter.WriteElementString("TypeValues", this.AssignedTruthValues.Typ.ToString());
+                _xmlWriter.WriteElementString("TypeValues", (this.m_AssignedTruthValues != null ? this.m_AssignedTruthValues.Typ : TypeTruthValueEnum.String).ToString());
                 // Nyni se pisou pravdivostni hodnotu
                 _xmlWriter.WriteStartElement("Degrees");
+                if (hasTruths)
                 foreach(TruthValue _tv in this.m_AssignedTruthValues.TruthValues)
                 {
                     _xmlWriter.WriteStartElement("Degree");
@@ -1023,14 +1024,20 @@ namespace LANRERIA.ResidualLatticeNS
         public List<string> CheckStresserMappings()
         {
             List<string> result = new List<string>();
-            // Problems found here are recorded, but the checks go on. A null group or a not-full
-            // order then throws a NullReferenceException on the lines below.
+            // Problems found here are recorded. A null group, or an order without a minimum and
+            // maximum, ends the checks early.
             if (this.m_Stressers.Count <= 0) result.Add("Not stressers defined inside residual lattice");
-            if(this.m_AssignedTruthValues == null) result.Add("Not assigned truth values object");
+            if(this.m_AssignedTruthValues == null) { result.Add("Not assigned truth values object"); return result; }
             if (this.m_AssignedTruthValues.ValuesCount == 0) result.Add("Truth values not assigned");
             if (!this.FullOrder) result.Add("The order of truth values is not full order");
-            int _maxTTId = GetMaxTruthValue().TruthValueOID;
-            int _minTTId = GetMinTruthValue().TruthValueOID;
+            TruthValue _maxTT = GetMaxTruthValue(), _minTT = GetMinTruthValue();
+            if (_maxTT == null || _minTT == null)
+            {
+                if (this.FullOrder) result.Add("The order of truth values is not defined");
+                return result;
+            }
+            int _maxTTId = _maxTT.TruthValueOID;
+            int _minTTId = _minTT.TruthValueOID;
 
             // The degrees must be sorted so that list positions follow the order. The a* <= a
             // check compares positions.
@@ -1113,7 +1120,7 @@ namespace LANRERIA.ResidualLatticeNS
         {
             this.SortTruthValues();
             int _min = this.m_AssignedTruthValues.TruthValues[0].TruthValueOID;
-            int _max = this.m_AssignedTruthValues.TruthValues[this.m_AssignedTruthValues.ValuesCount - 1].TruthValueOID;
+            int _max = this.m_AssignedTruthValues.TruthValues.Max(t => t.TruthValueOID);
 
             // Pole indexovane podle ID pravdivostni hodnoty
             TruthValue[] res = new TruthValue[_max + 1];
