@@ -200,6 +200,7 @@ namespace LANRERIA.ScaleEditor.Forms
 			// btnCancel
 			// 
 			this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnCancel.CausesValidation = false;
 			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btnCancel.Location = new System.Drawing.Point(335, 215);
 			this.btnCancel.Name = "btnCancel";
@@ -1020,9 +1021,9 @@ namespace LANRERIA.ScaleEditor.Forms
 					lblScaleFuzzyTruth.Enabled = true;
 					edScaleTruthCount.Enabled = true;
 					edScaleTruthCount.Minimum = 2;
-					// Minimum is raised before Value is set; a stored fvCount below 2 is raised to
-					// 2 by the control when Minimum is set.
-					edScaleTruthCount.Value = fvCount;
+					// Minimum is raised before Value is set; a stored fvCount below 2 is shown as
+					// 2.
+					edScaleTruthCount.Value = Math.Max(fvCount, 2);
 					chkScale01.Enabled = true;
 					btnLoadTV.Enabled = false;
 				}
@@ -1084,8 +1085,9 @@ namespace LANRERIA.ScaleEditor.Forms
 				else
 				{
 					// Clears the caller's list in place rather than replacing it; with [0 .. 1]
-					// checked the caller gets back an empty list, not null.
-					scaleTruthValues.Clear();
+					// checked the caller gets back an empty list, or null when none was passed in.
+					if (scaleTruthValues != null)
+						scaleTruthValues.Clear();
 				}
 			}
 			scaleType = (LANRERIA.MVAController.Scale.EnumScaleType) cmbScaleType.SelectedValue;
