@@ -66,9 +66,9 @@ namespace LANRERIA.TruthValues
 
         public override string ToString()
         {
-            // Throws NullReferenceException when T is string and no value has been set, as after
+            // Returns an empty string when T is string and no value has been set, as after
             // the parameterless constructor.
-            return (string)(m_Value.ToString());
+            return m_Value == null ? string.Empty : (string)(m_Value.ToString());
         }
 
         public override TruthValue Clone()
