@@ -860,6 +860,7 @@ namespace LANRERIA.TruthValuesEditor.Forms
 				}
 			}
 
+			m_ChangeState = true;
 			lvTruthValues.Enabled = true;
 			m_State = FormStateEnum.Preview;
 			SetupControls();
@@ -1008,6 +1009,7 @@ namespace LANRERIA.TruthValuesEditor.Forms
 				if ( group != null )
 				{
 					m_TVController.AddGroup( group );
+					m_ChangeState = true;
 					ListViewItem item = new ListViewItem( group.ToString() );
 					item.Tag = group;
 					lvTruthValues.Items.Add(item);
