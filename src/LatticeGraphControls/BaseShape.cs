@@ -566,7 +566,7 @@ namespace LatticeGraphControls
 			// stays relative.
 			foreach(BaseShape childShape in Shapes)
 			{
-				childShape.Owner=shape;
+				childShape.owner=shape;
 				shape.Shapes.Add(childShape);
 			}
 			return shape;
