@@ -163,13 +163,20 @@ namespace LatticeGraphControls
             {
                 throw new Exception("You have to pass in Context with initialized Concepts collection");
             }
+            LatticeGraphConfiguration oldConfiguration = null;
             if (this.Graph != null)
             {
+                oldConfiguration = this.Graph.Configuration;
                 this.Graph.Dispose();
             }
             this.Graph = new Graph();
-            // A new Graph is created, so its Configuration is whatever Graph sets by default, and
-            // its Canvas is not set here the way the constructor sets it.
+            // A new Graph is created; it keeps the control's configuration and canvas, as the
+            // constructor sets them.
+            if (oldConfiguration != null)
+            {
+                this.Graph.Configuration = oldConfiguration;
+            }
+            this.Graph.Canvas = this;
             this.Graph.Context = context;
         }
         #endregion
@@ -1139,14 +1146,13 @@ namespace LatticeGraphControls
            
 			foreach (Concept con in graph.Context.Concepts)
 			{
-				// Nodes are looked up by the concept ID, while LayoutDiagram registers elements as
-				// ID + 1 and GetNodePerVertex sets node.Id from ElementId; the lookup only hits if
-				// those two numbering schemes line up for every concept.
-				currentNode = graph.Nodes[con.ID.ToString()];
+				// Nodes are looked up by the concept ID plus one, since LayoutDiagram registers
+				// elements as ID + 1 and GetNodePerVertex sets node.Id from ElementId.
+				currentNode = graph.Nodes[(Convert.ToInt32(con.ID) + 1).ToString()];
 
 				foreach (Concept ccc in con.Successors)
 				{
-			        middleNode = graph.Nodes[ccc.ID.ToString()];	 					
+			        middleNode = graph.Nodes[(Convert.ToInt32(ccc.ID) + 1).ToString()];	 					
 		 
 					// This skips pairs already joined, including lines made through dummy nodes in
 					// CreateLineWithDummyNodes, so no edge is drawn twice.
