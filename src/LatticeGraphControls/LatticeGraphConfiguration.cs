@@ -226,6 +226,7 @@ namespace LatticeGraphControls
 					{
 						note.NoteType = NoteType.LineNote;
 					}
+					line.LineNote = note;
 				}
 			}
 			else
