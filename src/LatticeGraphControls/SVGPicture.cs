@@ -272,7 +272,7 @@ namespace LatticeGraphControls
                                 note.FontColor.G,
                                 note.FontColor.B,
 
-                                note.Font.Size
+                                note.Font.Size.ToString(System.Globalization.CultureInfo.InvariantCulture)
                                 )
                     );
 
@@ -313,7 +313,7 @@ namespace LatticeGraphControls
                         m_GraphObjects.Add(
                             string.Format("<tspan x=\"{0}\" dy=\"{2}em\">{1}</tspan>",
                             noteRectangle.X + PosunX,
-                            line,
+                            System.Security.SecurityElement.Escape(line),
                             (note.Font.Size/10d).ToString("F", System.Globalization.CultureInfo.InvariantCulture)
                             )
                         );
@@ -334,7 +334,7 @@ namespace LatticeGraphControls
                         m_GraphObjects.Add(
                             string.Format("<tspan x=\"{0}\" dy=\"{2}em\">{1}</tspan>",
                             noteRectangle.X + PosunX,
-                            line.TrimEnd(','),
+                            System.Security.SecurityElement.Escape(line.TrimEnd(',')),
                             (note.Font.Size/10d).ToString("F", System.Globalization.CultureInfo.InvariantCulture)
                             )
                         );
