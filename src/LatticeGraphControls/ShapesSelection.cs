@@ -425,7 +425,7 @@ namespace LatticeGraphControls
 		{
 			get
 			{
-				return shapes.Count > 0;
+				return shapes.Count == 0;
 			}
 		}
 
