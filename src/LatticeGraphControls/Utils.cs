@@ -109,11 +109,7 @@ namespace LatticeGraphControls
 		public static object StringToObjectBinary(string xml)
 		{
 			BinaryFormatter binaryFormatter = getBinaryFormatter();
-			MemoryStream memoryStream = new MemoryStream();
-			StreamWriter streamWriter = new StreamWriter(memoryStream);
-			streamWriter.Write(xml);
-			streamWriter.Flush();
-			memoryStream.Position = 0;
+			MemoryStream memoryStream = new MemoryStream(Convert.FromBase64String(xml));
 			return binaryFormatter.Deserialize(memoryStream);
 		}
 
@@ -151,10 +147,8 @@ namespace LatticeGraphControls
 		{
 			BinaryFormatter binaryFormatter = getBinaryFormatter();
 			MemoryStream memoryStream = new MemoryStream();
-			StreamReader streamReader = new StreamReader(memoryStream);
 			binaryFormatter.Serialize(memoryStream, inputObject);
-			memoryStream.Position = 0;
-			return streamReader.ReadToEnd();
+			return Convert.ToBase64String(memoryStream.ToArray());
 		}
 	}
 }
