@@ -90,7 +90,7 @@ namespace LatticeGraphControls
 			AddShape(ref ndtheShapes, 20, 3, "", 5.0, 8.0);
 			AddShape(ref ndtheShapes, 40, 3, "", 5.0, 6.0);
 			AddShape(ref ndtheShapes, 60, 3, "", 5.0, 4.0);
-			AddShape(ref ndtheShapes, 60, 2, "Test", 2.0, 2.0);
+			AddShape(ref ndtheShapes, 80, 2, "Test", 2.0, 2.0);
 
 			// Connector IDs 999 and 998 become the FromSheet values in AddConnect, and each pair
 			// must match.
@@ -134,8 +134,8 @@ namespace LatticeGraphControls
 			eleShape.AppendChild(XForm);
 
 			//***PinX element
-			PinX.InnerText = x.ToString();
-			PinY.InnerText = y.ToString();
+			PinX.InnerText = x.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			PinY.InnerText = y.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
 			XForm.AppendChild(PinX);
 			XForm.AppendChild(PinY);
