@@ -869,7 +869,7 @@ namespace LatticeNavigator.Forms.Dialogs
 			}
 			
 			// ulozeni atributu groupy do vybrane kategorie
-			if(chkGroups.Checked && lvKategorie.FocusedItem!=null)
+			if(chkGroups.Checked && lvKategorie.SelectedItems.Count>0)
 			{
 				CategorizedContextDefs defs = lvKategorie.SelectedItems[0].Tag as CategorizedContextDefs;
 				// The selected category's groups are rebuilt from what the list view now shows, so
@@ -972,7 +972,7 @@ namespace LatticeNavigator.Forms.Dialogs
 
 		private void MoveValue(bool up)
 		{
-			if(lvAttributes.FocusedItem==null)
+			if(lvAttributes.FocusedItem==null || lvAttributes.SelectedIndices.Count==0)
 				return;
 			if(lvAttributes.Items.Count<=0) // nema cenu nic presouvat
 				return;
@@ -981,8 +981,7 @@ namespace LatticeNavigator.Forms.Dialogs
 				MessageBox.Show(this,"You must select just one attribute row to move",this.Text,MessageBoxButtons.OK,MessageBoxIcon.Error);
 				return;
 			}			
-			// Only a single selected row reaches this point. With no selection, SelectedIndices[0]
-			// would throw even though FocusedItem is set.
+			// Only a single selected row reaches this point.
 			int index = lvAttributes.SelectedIndices[0];
 			ListViewItem item = lvAttributes.Items[index];
 			ListViewGroup group =  item.Group;
