@@ -765,6 +765,7 @@ namespace LatticeNavigator.Forms
             catch (Exception ex)
             {
                 MessageBox.Show(String.Format("Error open data source:\n{0}", ex.Message), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             // btnOK has no DialogResult of its own, so the OK result is set here. The caller only
             // applies the changes when it sees this result.
@@ -786,9 +787,14 @@ namespace LatticeNavigator.Forms
                 List<string> sIname = null;
                 try
                 {
-                    // Tables are listed from the server and database currently held by the clone.
-                    // Text typed into edServer or cmbDatabase reaches the clone only in
-                    // btnOK_Click.
+                    // The typed server and database are pushed into the clone before GetTables,
+                    // so the list comes from the selected source. The clone is thrown away on
+                    // Cancel, so this has no effect on the caller.
+                    if (m_TestProvider is MSSqlDataProvider)
+                    {
+                        (m_TestProvider as MSSqlDataProvider).Server = edServer.Text;
+                        (m_TestProvider as MSSqlDataProvider).DatabaseName = cmbDatabase.Text;
+                    }
                     sIname = m_TestProvider.GetTables();                    
                 }
                 catch (Exception ex)
