@@ -205,8 +205,11 @@ namespace LatticeNavigator.Forms
         {
             // nastavení nového jména mappingu
             string str = "UserCalcCol_";
-            // Names follow the count: with 5 columns the new one is UserCalcCol_6.
+            // Names start from the count: with 5 columns the new one is UserCalcCol_6,
+            // moving on to the next free number when that name is already used.
             int idx = m_Provider.ImportColumns.Count + 1;
+            while (ColumnNameExists(str + idx.ToString()))
+                idx++;
             
             //kontructor 
             ImportDataColumn column = new ImportDataColumn(str + idx.ToString(), typeof(String), String.Empty, true, -1);
@@ -224,6 +227,16 @@ namespace LatticeNavigator.Forms
             bsSloupce.CurrencyManager.Refresh();
             bsSloupce.CurrencyManager.Position = bsSloupce.CurrencyManager.Count - 1;
             
+        }
+
+        private bool ColumnNameExists(string name)
+        {
+            foreach (ImportDataColumn existing in m_Provider.ImportColumns)
+            {
+                if (String.Equals(existing.SourceColumnName, name, StringComparison.OrdinalIgnoreCase))
+                    return true;
+            }
+            return false;
         }
 
         private void btnDeleteCalculated_Click(object sender, EventArgs e)
