@@ -242,7 +242,6 @@ namespace LatticeNavigator.Forms
             {
                 flRows.Controls.Clear();
                 flRows.Refresh();
-                m_RowsDef.Clear();
                 UpdateColumnsNumber();
             }
         }
