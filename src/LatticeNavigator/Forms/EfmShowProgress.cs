@@ -61,6 +61,19 @@ namespace LatticeNavigator.Forms
         public EfmShowProgress()
         {
             InitializeComponent();            
+            this.FormClosing += new FormClosingEventHandler(this.EfmShowProgress_FormClosing);
+        }
+
+        /// <summary>
+        /// While the job runs, closing the window only requests cancellation, like the cancel button.
+        /// </summary>
+        private void EfmShowProgress_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (m_Start)
+            {
+                e.Cancel = true;
+                backgroundWorker.CancelAsync();
+            }
         }
 
         /// <summary>
