@@ -61,11 +61,11 @@ namespace LatticeNavigator.Forms
               BussinesManager.Instance().CurrentProject.ContextNormal = null;
               m_Context = null;
               BussinesManager.Instance().CurrentProject.ContextExtractor = new ContextExtractorManager();
+              m_ProjectState = ProjectStateEnum.DataSource;
             }
             else
             {
-              // Declining keeps the old provider and its scaling, but the project state below is
-              // still set back to DataSource.
+              // Declining keeps the old provider, its scaling and the project state.
               ChangeSource = false;
             }
           }
@@ -79,9 +79,10 @@ namespace LatticeNavigator.Forms
           MainHelper.UpdateStateLog(rtfStatus, string.Format("Columns count: {0}", BussinesManager.Instance().CurrentProject.DataProvider.ImportedData.Columns.Count), MessageStateEnum.Normal);
           MainHelper.UpdateStateLog(rtfStatus, string.Format("Rows count: {0}", BussinesManager.Instance().CurrentProject.DataProvider.ImportedData.Rows.Count), MessageStateEnum.Normal);
         }
-        // Runs whenever the wizard returned OK, even if the user refused the change, so the
-        // project always drops back to the DataSource state here.
-        m_ProjectState = ProjectStateEnum.DataSource;
+        // A first data source moves an empty project to the DataSource state; otherwise the
+        // state set above is kept.
+        if (m_ProjectState == ProjectStateEnum.Empty)
+          m_ProjectState = ProjectStateEnum.DataSource;
         ShowProjectState();
       }
 
