@@ -253,21 +253,21 @@ namespace LatticeNavigator.Forms
       if (!cm || (cmSaveToDB.SourceControl != null && (cmSaveToDB.SourceControl.Equals(btnContext) ||
                                                        cmSaveToDB.SourceControl.Equals(btnShowCategorizedContext))))
       { //Store normal and categorized context with GUI
-        if (cmSaveToDB.SourceControl.Equals(btnContext) && BussinesManager.Instance().CurrentProject.ContextNormal == null)
+        if (btnContext.Equals(cmSaveToDB.SourceControl) && BussinesManager.Instance().CurrentProject.ContextNormal == null)
         {
           return;
         }
-        if (cmSaveToDB.SourceControl.Equals(btnShowCategorizedContext) && BussinesManager.Instance().CurrentProject.ContextCategorized == null)
+        if (btnShowCategorizedContext.Equals(cmSaveToDB.SourceControl) && BussinesManager.Instance().CurrentProject.ContextCategorized == null)
         {
           return;
         }
 
         Context ctxTmp = null;
-        if (cmSaveToDB.SourceControl.Equals(btnContext))
+        if (btnContext.Equals(cmSaveToDB.SourceControl))
         {
           ctxTmp = BussinesManager.Instance().CurrentProject.ContextNormal;
         }
-        else if (cmSaveToDB.SourceControl.Equals(btnShowCategorizedContext))
+        else if (btnShowCategorizedContext.Equals(cmSaveToDB.SourceControl))
         {
           ctxTmp = BussinesManager.Instance().CurrentProject.ContextCategorized;
         }
@@ -337,11 +337,11 @@ namespace LatticeNavigator.Forms
 
             if (bSaveData)
             {
-              if (cmSaveToDB.SourceControl.Equals(btnContext))
+              if (btnContext.Equals(cmSaveToDB.SourceControl))
               {
                 dtTmp = LANRERIA.BussinesLayer.Managers.BussinesManager.Instance().CurrentProject.DataProvider.ImportedData;
               }
-              else if (cmSaveToDB.SourceControl.Equals(btnShowCategorizedContext))
+              else if (btnShowCategorizedContext.Equals(cmSaveToDB.SourceControl))
               {
                 // The categorized context has no data table of its own, so no data is stored for
                 // it, but the progress step still runs.
