@@ -503,7 +503,15 @@ namespace LatticeNavigator.Forms
                         MessageBox.Show(this, "Error creating residuallattice from xml file", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         res = null;
                     }
-                    context = Context.CreateFromXML(xml, res);
+                    try
+                    {
+                        context = Context.CreateFromXML(xml, res);
+                    }
+                    catch
+                    {
+                        MessageBox.Show(this, "Error creating context from xml file", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
 
 
                     // Checking this radio button raises ContextSmerChanged, which writes to the
