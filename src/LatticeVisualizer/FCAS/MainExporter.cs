@@ -75,6 +75,7 @@ namespace LatticeVisualizer.FCAS
             if (fuzzyAlg == null || alg == null)
             {
                 Exception ex = new Exception("Algorithms for compute lattice are not selected.\n Please assign proper algorithms in application settings.");
+                throw ex;
             }
 
             ConceptLatticeFacadeClass facade = new ConceptLatticeFacadeClass();
