@@ -272,6 +272,7 @@ namespace NavigationVisualizer.Base
             // the same amount so both panels end at the box bottom.
             int heightfrom = this.m_HeaderHeight + this.m_Rect.Y + 6;
 
+            if (brushF != null)
             FillRoundRectangle(brushF,
                 m_Rect.X,
                     heightfrom,
