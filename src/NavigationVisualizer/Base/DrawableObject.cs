@@ -61,10 +61,9 @@ namespace NavigationVisualizer.Base
                 case DraweableObjectStateEnum.Normal:
                     DrawNormal(graphics);
                     break;
-                // The highlighted state is drawn with DrawSelected, so DrawHighlighted is never
-                // called from here and highlighted objects look like selected ones.
+                // The highlighted state is drawn with DrawHighlighted.
                 case DraweableObjectStateEnum.Highlighted:
-                    DrawSelected(graphics);
+                    DrawHighlighted(graphics);
                     break;
                 case DraweableObjectStateEnum.Selected:
                     DrawSelected(graphics);
