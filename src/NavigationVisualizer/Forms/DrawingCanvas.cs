@@ -22,6 +22,7 @@ namespace NavigationVisualizer.Forms
             get { return m_Zoom; }
             set 
             {
+                Point centerOfCanvas = DocumentPoint(CenterOfCanvas);
                 if (value < 0.01)
                 {
                     m_Zoom = 0.01f;
@@ -32,7 +33,6 @@ namespace NavigationVisualizer.Forms
                 }
                 // The document point under the canvas centre is captured before the scroll size
                 // changes, then scrolled back under the centre so zooming keeps the view centred.
-                Point centerOfCanvas = CenterOfCanvas;
                 UpdateScrollMinSize();
                 ScrollToPoint(ScreenPoint(centerOfCanvas), CenterOfCanvas);
                 Invalidate();
