@@ -277,7 +277,15 @@ namespace NavigationVisualizer.Forms
                 Concept concept = item.Tag as Concept;
                 // Each selected concept gets one column, headed by its description in parentheses
                 // or, when that is empty, by a running number such as "(1)", "(2)".
-                dataTable.Columns.Add(item.Text != string.Empty ? "(" + item.Text + ")" : "(" + (++i).ToString() + ")", typeof(string));
+                // A heading already in use gets a number appended so every column name stays unique.
+                string columnName = item.Text != string.Empty ? "(" + item.Text + ")" : "(" + (++i).ToString() + ")";
+                string baseName = columnName;
+                int suffix = 2;
+                while (dataTable.Columns.Contains(columnName))
+                {
+                    columnName = baseName + " " + (suffix++).ToString();
+                }
+                dataTable.Columns.Add(columnName, typeof(string));
             }
             dataTable.PrimaryKey = new DataColumn[] { primaryColumn };
 
