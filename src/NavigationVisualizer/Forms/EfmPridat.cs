@@ -234,7 +234,15 @@ namespace NavigationVisualizer.Forms
             if (grFilter.RowCount > 0)
             {
                 string sFilter = GetFilter();
-                m_ViewData.RowFilter = sFilter;
+                try
+                {
+                    m_ViewData.RowFilter = sFilter;
+                }
+                catch (InvalidExpressionException ex)
+                {
+                    MessageBox.Show(this, ex.Message, "Row filter", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
                 bindingSource.CurrencyManager.Refresh();
                 lblFilteredRows.Text = string.Format("Filtered rows {0}", m_ViewData.Count);
             }
@@ -253,15 +261,15 @@ namespace NavigationVisualizer.Forms
             StringBuilder strFilter = new StringBuilder();
             foreach (DataGridViewRow row in grFilter.Rows)
             {
-                if (row.Cells[0].Value != null)
+                if (row.Cells[0].Value != null && row.Cells[1].Value != null)
                 {
                     // Each filter row produces text such as [Name] Like 'abc' AND. Rows without a
-                    // chosen column are skipped. The join word is written exactly as entered, so a
-                    // trailing AND or OR on the last row, or a missing join between rows, produces
-                    // an expression that DataView.RowFilter rejects.
+                    // chosen column or operation are skipped. The join word is written exactly as
+                    // entered, so a trailing AND or OR on the last row, or a missing join between
+                    // rows, produces an expression that DataView.RowFilter rejects.
                     strFilter.Append("[" + row.Cells[0].Value.ToString() + "] ");
-                    // The operation cell has no default value, so a row with a column chosen but
-                    // no operation selected throws NullReferenceException here.
+                    // The operation cell has no default value, so rows with no operation selected
+                    // are skipped above.
                     strFilter.Append(row.Cells[1].Value.ToString() + " ");
                     // Single quotes inside the value are doubled, following the RowFilter literal
                     // syntax, so a value like O'Neil stays one string literal. An empty value
@@ -330,9 +338,9 @@ namespace NavigationVisualizer.Forms
 
             if (e.KeyChar == 27)   //ESC, vracim vpùvodní hodnotu
             {
-                // ESC puts back the value the subitem held before editing. The cast needs the Tag
-                // to be a boxed int, so it throws if the Tag is null after an uncheck.
-                cmbLvCombo.SelectedValue = (int)m_lvItem.SubItems[1].Tag;
+                // ESC puts back the value the subitem held before editing. A null Tag after an
+                // uncheck clears the selection with -1.
+                cmbLvCombo.SelectedValue = (m_lvItem.SubItems[1].Tag == null) ? -1 : (int)m_lvItem.SubItems[1].Tag;
                 cmbLvCombo.Visible = false;
                 // The key is cleared and marked handled so the form's CancelButton or AcceptButton
                 // does not also close the dialog.
@@ -395,6 +403,11 @@ namespace NavigationVisualizer.Forms
         {
             //Je definován cmbLvCombo.DataSource
             if (cmbLvCombo.DataSource == null)
+            {
+                return;
+            }
+
+            if (lvObjects.Columns.Count < 2)
             {
                 return;
             }
