@@ -66,6 +66,12 @@ namespace LatticeNavigator.Tests
             Assert.Equal(new[] { "ID|Label", "1|o1", "2|o2", "3|o3" }, ReadTable(file, "Objects"));
             Assert.Equal(5, ReadTable(file, "Relations").Count);
             Assert.Equal("ID|AttributeID|ObjectID|TruthValueID", ReadTable(file, "Relations")[0]);
+            // fmSaveSettings offers a new name for each column of the map
+            Hashtable relations = context.GetMapRelations();
+            foreach (object column in new ArrayList(relations.Keys))
+                relations[column] = "R" + relations[column];
+            TablePersistor.Instance.StoreDataTable(FrmTypeEnum.Access_MDB, context.GetTableRelations(), file, "Renamed", "", "", "", false, relations, true);
+            Assert.Equal("RID|RAttributeID|RObjectID|RTruthValueID", ReadTable(file, "Renamed")[0]);
 
             // saving again under the same name replaces the table
             DataTable fewer = context.GetTableObjects();

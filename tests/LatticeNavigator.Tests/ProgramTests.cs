@@ -23,6 +23,11 @@ namespace LatticeNavigator.Tests
             Assert.Equal(new[] { "o1", "o2", "o3" }, context.CObjects.ConvertAll(o => o.Name));
             Assert.Equal(new[] { "1:1", "1:2", "2:1", "3:2" }, context.CRelations.ConvertAll(r => r.ObjectID + ":" + r.AtributeID));
             Assert.Null(context.TruthValuesGroup);
+
+            // a second attribute with the same label is one attribute, with the relations of both
+            Context merged = Context.CreateFromXML(TestData.ContextXml.Replace("<Label>b</Label>", "<Label>a</Label>"), null);
+            Assert.Equal(new[] { "1:1", "1:1", "2:1", "3:1" }, merged.CRelations.ConvertAll(r => r.ObjectID + ":" + r.AtributeID));
+            Assert.Equal(3, merged.GetTableContext().Rows.Count);
         }
 
         [Fact]
