@@ -187,7 +187,7 @@ namespace LatticeNavigator.Tests
         [Fact]
         public void ChangedSourceKeepsTheScalingOnlyWhenEveryOldColumnIsInTheNewOne()
         {
-            // Context creation > Data source (GetDataSource, fmMain.4) asks to clear the scaling unless this holds
+            // Context creation > Data source (GetDataSource, fmMain.ProcessSteps) asks to clear the scaling unless this holds
             CSVDataProvider old = CsvProvider(TestData.NewFolder()), same = CsvProvider(TestData.NewFolder());
             CSVDataProvider lacking = CsvProvider(TestData.NewFolder());
             File.WriteAllText(Path.Combine(lacking.Settings.FilePath, "goods.csv"), "Name,Kind,Price\nApple,fruit,12\n");
