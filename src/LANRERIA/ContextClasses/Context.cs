@@ -436,7 +436,7 @@ namespace LANRERIA.ContextClasses
                     aCRelation = aContext.NewContextRelation();
                     aCRelation.AtributeID = Int32.Parse(aChildNode.Attributes["attribId"].Value);
                     ContextAtribut aKeptAttr;
-                    if (aAttrMap.TryGetValue(Int32.Parse(aChildNode.Attributes["attribId"].Value), out aKeptAttr))
+                    if (aAttrMap.TryGetValue(aCRelation.AtributeID, out aKeptAttr))
                         aCRelation.AtributeID = aKeptAttr.AID;
                     aCRelation.ObjectID = Int32.Parse(aChildNode.Attributes["objectId"].Value);
                     // degreeId is read only when a truth value group is present; without one every
