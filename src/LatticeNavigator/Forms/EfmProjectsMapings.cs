@@ -208,7 +208,7 @@ namespace LatticeNavigator.Forms
             // Names start from the count: with 5 columns the new one is UserCalcCol_6,
             // moving on to the next free number when that name is already used.
             int idx = m_Provider.ImportColumns.Count + 1;
-            while (ColumnNameExists(str + idx.ToString()))
+            while (m_Provider.ImportColumns.Exists(c => String.Equals(c.SourceColumnName, str + idx.ToString(), StringComparison.OrdinalIgnoreCase)))
                 idx++;
             
             //kontructor 
@@ -227,16 +227,6 @@ namespace LatticeNavigator.Forms
             bsSloupce.CurrencyManager.Refresh();
             bsSloupce.CurrencyManager.Position = bsSloupce.CurrencyManager.Count - 1;
             
-        }
-
-        private bool ColumnNameExists(string name)
-        {
-            foreach (ImportDataColumn existing in m_Provider.ImportColumns)
-            {
-                if (String.Equals(existing.SourceColumnName, name, StringComparison.OrdinalIgnoreCase))
-                    return true;
-            }
-            return false;
         }
 
         private void btnDeleteCalculated_Click(object sender, EventArgs e)
