@@ -186,6 +186,107 @@ namespace LatticeNavigator.Tests
             Assert.Equal(maps(lattice.Stressers[2]), maps(loaded.Stressers[2]));
         }
 
+        [Fact]
+        public void ResidualEditorHandsBackTheLatticeAsEdited()
+        {
+            // a middle value deleted: the other two keep their regenerated operations
+            ResidualLattice lattice = NewChain(ResidualOperationTypeEnum.Gödel, 3);
+            int[] ids = lattice.AssignedTruthValues.TruthValues.Select(tv => tv.TruthValueOID).ToArray();
+            EditInResidualEditor(ref lattice, editor =>
+            {
+                Control<ListBox>(editor, "lbValues").SelectedIndex = 1;
+                Control<Button>(editor, "btnDeleteTV").PerformClick();
+            });
+            Assert.Equal(new[] { ids[0], ids[2] }, lattice.AssignedTruthValues.TruthValues.Select(tv => tv.TruthValueOID));
+            Assert.Equal(4, lattice.Multiplications.Count);
+            Assert.Equal(4, lattice.Ress.Count);
+            Assert.All(lattice.Multiplications, m => Assert.NotEqual(ids[1], m.ResultDegreeId));
+
+            // a hedge mapping deleted and an order row added but left empty
+            lattice = NewChain(ResidualOperationTypeEnum.Gödel, 3);
+            ids = lattice.AssignedTruthValues.TruthValues.Select(tv => tv.TruthValueOID).ToArray();
+            List<string> orders = lattice.Orders.Select(o => o.LessDegreeID + "<" + o.GreaterDegreeID).ToList();
+            lattice.Stressers.Add(Hedge(lattice, "user", ids[0], ids[0], ids[1], ids[0], ids[2], ids[2]));
+            EditInResidualEditor(ref lattice, editor =>
+            {
+                DataGridView mappings = Control<DataGridView>(editor, "grvStresser");
+                mappings.CurrentCell = mappings.Rows[0].Cells[0];
+                Control<Button>(editor, "btnStresserDelete").PerformClick();
+            }, editor =>
+            {
+                Control<TabControl>(editor, "tabControlOrder").SelectedIndex = 1;
+                Control<Button>(editor, "btnAddTV").PerformClick();
+                Control<Button>(editor, "btnAddTV").PerformClick();
+            });
+            Assert.Equal(new[] { ids[1] + ">" + ids[0], ids[2] + ">" + ids[2] }, lattice.Stressers[0].Mappings.Select(m => m.FromDegreeId + ">" + m.ToDegreeId));
+            Assert.Equal(orders, lattice.Orders.Select(o => o.LessDegreeID + "<" + o.GreaterDegreeID));
+
+            // Add mapping with no hedge selected, then a new empty lattice and its first value
+            ResidualLattice chain = lattice = NewChain(ResidualOperationTypeEnum.Gödel, 3);
+            EditInResidualEditor(ref lattice,
+                editor => Control<Button>(editor, "btnStresserAdd").PerformClick(),
+                editor => Control<Button>(editor, "btnSelfNewLattice").PerformClick(),
+                editor => Control<Button>(editor, "btnAddTV").PerformClick());
+            Assert.NotSame(chain, lattice);
+            Assert.Equal(new object[] { 0.5 }, lattice.AssignedTruthValues.TruthValues.Select(tv => tv.Value));
+            int id = lattice.AssignedTruthValues.TruthValues[0].TruthValueOID;
+            Assert.All(lattice.Orders, o => Assert.Equal(id + "<" + id, o.LessDegreeID + "<" + o.GreaterDegreeID));
+        }
+
+        private static T Control<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Residual lattice manager > detail of a lattice: runs each step on the editor, answers
+        /// Yes to its questions, enters 0.5 as a new truth value and an empty Double group as a
+        /// new lattice, then presses OK.
+        /// </summary>
+        private static void EditInResidualEditor(ref ResidualLattice lattice, params Action<Form>[] steps)
+        {
+            ResidualLattice edited = lattice;
+            int step = 0;
+            bool busy = false;
+            Exception error = null;
+            DialogResult result = DialogResult.None;
+            OpenAndClose(() => result = EfmResidualEditor.ShowResidualEditorDetail(null, ref edited), top =>
+            {
+                if (top is EfmResidualEditor)
+                {
+                    if (!busy)
+                    {
+                        busy = true;
+                        Action<Form> act = (step < steps.Length) ? steps[step] : f => Control<Button>(f, "btnOk").PerformClick();
+                        step++;
+                        top.BeginInvoke((Action)(() =>
+                        {
+                            try { act(top); }
+                            catch (Exception ex) { error = error ?? ex; top.Close(); }
+                            busy = false;
+                        }));
+                    }
+                    return true;
+                }
+                if (top is EfmTVEditor)
+                    Control<TextBox>(top, "edValue").Text = "0.5";
+                if (top is EfmNewLattice)
+                {
+                    Control<ComboBox>(top, "cmbTyp").SelectedItem = TypeTruthValueEnum.Double;
+                    Control<CheckBox>(top, "chkPouzit").Checked = false;
+                }
+                IButtonControl ok = (top is EfmNewLattice) ? Control<Button>(top, "btnOK") : top.AcceptButton;
+                if (ok == null)
+                    return false;
+                ok.PerformClick();
+                return true;
+            });
+            if (error != null)
+                throw new Exception("editor step failed: " + error, error);
+            Assert.Equal(DialogResult.OK, result);
+            lattice = edited;
+        }
+
         private static string Triple(Multipl m) { return m.FirstDegreeId + "," + m.SecondDegreeId + "=" + m.ResultDegreeId; }
         private static string Triple(Res r) { return r.FirstDegreeId + "," + r.SecondDegreeId + "=" + r.ResultDegreeId; }
 

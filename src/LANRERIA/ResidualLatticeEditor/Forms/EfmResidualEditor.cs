@@ -1334,6 +1334,7 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
                         m_StateRess = EditStateEnum.Empty;
                     }
                     UpdateTruthValues();
+                    UpdateOrderTableFromSource();
                     UpdateButtonState();
                 }
             }
@@ -1539,13 +1540,15 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
                             cmbStressers.DataSource = m_SelectedStresser;
                             cmbStressers.Refresh();
 
+                            UpdateTruthValuesInLattice();
                             // Removal from the lattice uses the selected object, so it must come
                             // before the list entry is removed below.
                             m_SelectedLattice.RemoveTruthValue(lbValues.SelectedItem as TruthValue);
-                            UpdateTruthValuesInLattice();
-                            // Operations are regenerated from the reduced value list; the grids
-                            // were cleared above and are not rebuilt here.
+                            // Operations are regenerated from the reduced value list and the
+                            // grids, cleared above, are rebuilt from them.
                             m_SelectedLattice.GenerateOperations();
+                            UpdateKonjunkce();
+                            UpdateImplikace();
 
                             grvStresser.Refresh();
 
@@ -1615,14 +1618,13 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
         }
 
         /// <summary>
-        /// Shared by Add and Edit. It returns early when no list item is selected, so Add needs a
-        /// selection. The duplicate check compares ToString of the values and only runs when
-        /// adding.
+        /// Shared by Add and Edit. Edit returns early when no list item is selected. The duplicate
+        /// check compares ToString of the values and only runs when adding.
         /// </summary>
         private void EditAddTruthValues(bool add)
         {
             TypeTruthValueEnum typ = m_SelectedTVGroup.Typ;
-            if (lbValues.SelectedItem != null)
+            if (add || lbValues.SelectedItem != null)
             {
                 object hod = add ? null : (lbValues.SelectedItem as TruthValue).Value;
                 object výsledek;
@@ -1688,12 +1690,12 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
 
         /// <summary>
         /// Keeps column headers and row labels in step after a value is renamed, matching on
-        /// TruthValueOID so the OIDs stored in the cells stay valid. Assumes both grids already
-        /// have a DataTable source.
+        /// TruthValueOID so the OIDs stored in the cells stay valid. Grids without a DataTable
+        /// source have no columns either, so nothing is done then.
         /// </summary>
         private void UpdateTablesHeader(TruthValue changedValue)
         {
-            if (changedValue == null)
+            if (changedValue == null || dataGridViewI.DataSource == null || dataGridViewK.DataSource == null)
                 return;
 
             foreach (DataGridViewColumn column in dataGridViewI.Columns)
@@ -1735,11 +1737,12 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
         /// <summary>
         /// Rebuilds the multiplication grid from the current truth values: one read-only frozen
         /// label column, a hidden ColID column holding each row's OID, then one combo column per
-        /// value whose Tag is that value's OID. Does nothing beyond clearing the columns when there
-        /// is no group or it is empty.
+        /// value whose Tag is that value's OID. Does nothing beyond unbinding the grid and clearing
+        /// the columns when there is no group or it is empty.
         /// </summary>
         private void UpdateKonjunkce()
         {
+            dataGridViewK.DataSource = null;
             dataGridViewK.Columns.Clear();
 
             TruthValuesGroup group = m_SelectedTVGroup;
@@ -1808,6 +1811,7 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
         /// </summary>
         private void UpdateImplikace()
         {
+            dataGridViewI.DataSource = null;
             dataGridViewI.Columns.Clear();
             TruthValuesGroup group = m_SelectedTVGroup;
             DataGridViewComboBoxColumn colKomb = null;
@@ -2229,11 +2233,12 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
         }
 
         /// <summary>
-        /// Only marks the selected stresser's type as Stresser_U; a selected stresser must exist.
+        /// Only marks the selected stresser's type as Stresser_U; without a selected stresser
+        /// nothing is added.
         /// </summary>
         private void btnStresserAdd_Click(object sender, EventArgs e)
         {
-            if (m_SelectedLattice == null)
+            if (m_SelectedLattice == null || m_SelectedStresser == null)
                 return;
             if (DialogResult.Yes == MessageBox.Show(this, "Do you want add new stresser map", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {
@@ -2405,9 +2410,8 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
         }
 
         /// <summary>
-        /// Replaces the lattice's orders with the grid rows. The casts assume both cells hold ints;
-        /// a DBNull cell, such as a newly added empty row, passes the null test and then fails the
-        /// cast.
+        /// Replaces the lattice's orders with the grid rows. A row with an empty cell, such as a
+        /// newly added one, is skipped.
         /// </summary>
         private void UpdateOrdersInLattice()
         {
@@ -2416,7 +2420,7 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
                 m_SelectedLattice.Orders.Clear();
                 Order order = null;
                 foreach (System.Data.DataRow row in m_Orders.Rows)
-                    if (row[0] != null && row[1] != null)
+                    if (row[0] != DBNull.Value && row[1] != DBNull.Value)
                     {
                         order = new Order();
                         order.LessDegreeID = (int)row[0];
@@ -2556,7 +2560,8 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
 
         /// <summary>
         /// Only the stresser selected in the combo is written back. Its mappings are replaced by
-        /// the rows of m_taStresser, whose two int columns hold from and to OIDs.
+        /// the rows of m_taStresser, whose two int columns hold from and to OIDs. Deleted rows and
+        /// rows with an empty cell are skipped.
         /// </summary>
         private void UpdateMappingsInLattice()
         {
@@ -2566,6 +2571,8 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
                 Maping m = null;
                 foreach (DataRow row in m_taStresser.Rows)
                 {
+                    if (row.RowState == DataRowState.Deleted || row[0] == DBNull.Value || row[1] == DBNull.Value)
+                        continue;
                     m = new Maping();
                     m.FromDegreeId = (int)row[0];
                     m.ToDegreeId = (int)row[1];
