@@ -112,26 +112,34 @@ namespace LatticeNavigator.Forms
                     Cursor = oldCursor;
                 }
                 Application.DoEvents();
-                Assembly assemblyEditor = domainExternalEditor.Load(readBuffer);
-                string sType = Settings.Default.ConstraintsEditorType;
-                Type typeEditor = assemblyEditor.GetType(sType);
-                string sMethod = Settings.Default.ConstraintsEditorMethod;
-                // The method must take exactly three string parameters: the temp context file, the
-                // constraints folder and the constraints extension, in that order.
-                MethodInfo miShow = typeEditor.GetMethod(sMethod, new Type[] { typeof(string), typeof(string), typeof(string) });
-                try
+                // The editor is loaded, created and shown inside the extra domain only, so unloading
+                // the domain frees it; the values it needs cross as the domain's data.
+                domainExternalEditor.SetData("Editor", new object[] { readBuffer, Settings.Default.ConstraintsEditorType,
+                    Settings.Default.ConstraintsEditorMethod, sNameTemp, Settings.Default.ConstrainPath, Settings.Default.ConstrainExt });
+                domainExternalEditor.DoCallBack(() =>
                 {
-                    // A new editor instance is created with its parameterless constructor for
-                    // every call.
-                    miShow.Invoke(Activator.CreateInstance(typeEditor), new object[] {
-                        sNameTemp,
-                        Settings.Default.ConstrainPath,
-                        Settings.Default.ConstrainExt});
-                }
-                catch (Exception e)
-                {
-                    MessageBox.Show(e.Message + "\n" + (e.InnerException != null ? e.InnerException.Message : string.Empty));
-                }
+                    object[] data = (object[])AppDomain.CurrentDomain.GetData("Editor");
+                    Assembly assemblyEditor = Assembly.Load((byte[])data[0]);
+                    string sType = (string)data[1];
+                    Type typeEditor = assemblyEditor.GetType(sType);
+                    string sMethod = (string)data[2];
+                    // The method must take exactly three string parameters: the temp context file,
+                    // the constraints folder and the constraints extension, in that order.
+                    MethodInfo miShow = typeEditor.GetMethod(sMethod, new Type[] { typeof(string), typeof(string), typeof(string) });
+                    try
+                    {
+                        // A new editor instance is created with its parameterless constructor for
+                        // every call.
+                        miShow.Invoke(Activator.CreateInstance(typeEditor), new object[] {
+                            data[3],
+                            data[4],
+                            data[5]});
+                    }
+                    catch (Exception e)
+                    {
+                        MessageBox.Show(e.Message + "\n" + (e.InnerException != null ? e.InnerException.Message : string.Empty));
+                    }
+                });
             }
             finally
             {
