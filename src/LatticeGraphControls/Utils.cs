@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Runtime.Serialization;
@@ -129,8 +130,33 @@ namespace LatticeGraphControls
 			surrogateSelector.AddSurrogate(typeof(LatticeGraph), context, new LatticeGraphSerializationSurrogate());
 
 			SoapFormatter soapFormatter = new SoapFormatter(surrogateSelector, context);
+			soapFormatter.Binder = new GraphTypesBinder();
 
 			return soapFormatter;
+		}
+
+		/// <summary>
+		/// A graph or configuration file holds only types of this library, of the concept classes
+		/// it draws, of the engine parameters, of System.Drawing and of mscorlib. Any other type, and
+		/// the identities of System.Security that read data of their own, is refused before an
+		/// object of it is created.
+		/// </summary>
+		private sealed class GraphTypesBinder : SerializationBinder
+		{
+			private static readonly Assembly[] allowed = {
+				typeof(Utils).Assembly, typeof(ConceptualAnalysisClasses.Context).Assembly,
+				typeof(GenerationParameters).BaseType.Assembly, typeof(Color).Assembly, typeof(object).Assembly };
+
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				string name = new AssemblyName(assemblyName).Name;
+				Assembly assembly = Array.Find(allowed, a => a.GetName().Name == name);
+				Type type = (assembly == null) ? null : assembly.GetType(typeName);
+				if (type == null || (assembly == typeof(object).Assembly && type.Namespace != null
+					&& type.Namespace.StartsWith("System.Security")))
+					throw new SerializationException("The file holds a type that a lattice graph does not use: " + typeName + ", " + assemblyName);
+				return type;
+			}
 		}
 
 		public static string ObjectToStringSoap(object inputObject)
