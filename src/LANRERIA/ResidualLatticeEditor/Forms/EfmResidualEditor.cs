@@ -1509,8 +1509,8 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
 
         /// <summary>
         /// Deleting a value with a lattice loaded clears the orders, the operation grids and all
-        /// stressers before removing it, then regenerates the operations. Without a lattice only
-        /// the list entry goes.
+        /// stressers before removing it, then regenerates the operations and rebuilds the grids
+        /// from them. Without a lattice only the list entry goes.
         /// </summary>
         private void DeleteTruthValue()
         {
