@@ -1508,9 +1508,9 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
         }
 
         /// <summary>
-        /// Deleting a value with a lattice loaded clears the orders, the operation grids and all
-        /// stressers before removing it, then regenerates the operations and rebuilds the grids
-        /// from them. Without a lattice only the list entry goes.
+        /// Deleting a value with a lattice loaded clears the orders and all stressers before
+        /// removing it, then regenerates the operations and rebuilds the operation grids from them.
+        /// Without a lattice only the list entry goes.
         /// </summary>
         private void DeleteTruthValue()
         {
@@ -1530,11 +1530,6 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
                             bsOrder.ResetBindings(false);
                             m_SelectedLattice.Orders.Clear();
 
-                            dataGridViewI.DataSource = null;
-                            dataGridViewI.Columns.Clear();
-                            dataGridViewK.DataSource = null;
-                            dataGridViewK.Columns.Clear();
-
                             cmbStressers.SelectedIndex = -1;
                             m_SelectedLattice.Stressers.Clear();
                             cmbStressers.DataSource = m_SelectedStresser;
@@ -1545,7 +1540,7 @@ namespace LANRERIA.ResidualLatticeEditor.Forms
                             // before the list entry is removed below.
                             m_SelectedLattice.RemoveTruthValue(lbValues.SelectedItem as TruthValue);
                             // Operations are regenerated from the reduced value list and the
-                            // grids, cleared above, are rebuilt from them.
+                            // grids are rebuilt from them.
                             m_SelectedLattice.GenerateOperations();
                             UpdateKonjunkce();
                             UpdateImplikace();
